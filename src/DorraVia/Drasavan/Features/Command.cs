@@ -55,4 +55,129 @@ namespace DorraVia.Drasavan.Features
         public string DisplayType { get; set; }
 
     }
+
+    /// <summary>
+    /// Base for features the program sends to the device; on its own the plain command with no
+    /// value.
+    /// </summary>
+    [Serializable]
+    public class Command : Feature
+    {
+        [XmlIgnore]
+        public override string TypeString
+        {
+            get
+            {
+                return "Command()";
+            }
+        }
+        public Command() : base() { }
+    }
+
+    [Serializable]
+    public class CommandBool : Command
+    {
+        [XmlIgnore]
+        public override string TypeString
+        {
+            get
+            {
+                return "Command(Bool)";
+            }
+        }
+
+        [XmlElement("B1")]
+        public string TrueText { get; set; }
+
+        [XmlElement("B0")]
+        public string FalseText { get; set; }
+
+        public CommandBool() : base() { }
+    }
+
+    [Serializable]
+    public class CommandDouble : Command
+    {
+        [XmlIgnore]
+        public override string TypeString
+        {
+            get
+            {
+                return "Command(Double)";
+            }
+        }
+
+        [XmlElement("U")]
+        public string Unit { get; set; }
+
+        [XmlElement("Mn")]
+        public string RangeMinString { get; set; }
+        [XmlIgnore]
+        private bool rangeMinSet = false;
+        [XmlIgnore]
+        private double? rangeMinInternal = null;
+        [XmlIgnore]
+        public double? RangeMin
+        {
+            get
+            {
+                if (rangeMinSet == false)
+                {
+                    if (string.IsNullOrEmpty(RangeMinString) == false)
+                    {
+                        RangeMinString = RangeMinString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                        Double valueMin;
+                        if (Double.TryParse(RangeMinString, out valueMin))
+                            rangeMinInternal = valueMin;
+                    }
+                    rangeMinSet = true;
+                }
+                return rangeMinInternal;
+            }
+            set
+            {
+                rangeMinInternal = value;
+            }
+        }
+
+        [XmlElement("Mx")]
+        public string RangeMaxString { get; set; }
+        [XmlIgnore]
+        private bool rangeMaxSet = false;
+        [XmlIgnore]
+        private double? rangeMaxInternal = null;
+        [XmlIgnore]
+        public double? RangeMax
+        {
+            get
+            {
+                if (rangeMaxSet == false)
+                {
+                    if (string.IsNullOrEmpty(RangeMaxString) == false)
+                    {
+                        RangeMaxString = RangeMaxString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                        Double valueMax;
+                        if (Double.TryParse(RangeMaxString, out valueMax))
+                            rangeMaxInternal = valueMax;
+                    }
+                    rangeMaxSet = true;
+                }
+                return rangeMaxInternal;
+            }
+            set
+            {
+                rangeMaxInternal = value;
+            }
+        }
+
+        [XmlIgnore]
+        public bool IsRangeAvailable
+        {
+            get
+            {
+                return (RangeMin.HasValue && RangeMax.HasValue);
+            }
+        }
+        public CommandDouble() : base() { }
+    }
 }

@@ -181,7 +181,7 @@ namespace DorraVia.Drasavan.Features
         {
             this.FeatureContext = featureContext;
             this.feature = feature;
-            // ValueFormat is never assigned here, so the value passed to the gauge stays null.
+            this.ValueFormat = feature.ValueFormat; // default value format
             InitializeComponent();
             if (RangeAvailable)
             {

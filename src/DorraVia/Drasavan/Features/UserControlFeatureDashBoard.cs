@@ -32,7 +32,7 @@ namespace DorraVia.Drasavan.Features
         #region Edit_Methods & Properties
 
         private bool isEditMode = false;
-        public bool IsEditMode { get { return isEditMode; } set { isEditMode = false; } }
+        public bool IsEditMode { get { return isEditMode; } set { isEditMode = value; updateDashboard(); updateFeatureUserControls(); NotifyEditStateChanged(); } }
 
         public event EventHandler EditStateChanged;
         protected void NotifyEditStateChanged() { EditStateChanged?.Invoke(this, new EventArgs()); }
@@ -291,15 +291,14 @@ namespace DorraVia.Drasavan.Features
         }
 
         /// <summary>
-        /// The run-time look: the panel takes the background colour from the settings, and both the
-        /// tool buttons and the context menu are removed. That hides all select, format, align and
-        /// skin actions from the user.
+        /// The edit look shows the edit colour, the tool buttons and the context menu with the
+        /// select, format, align and skin actions; the run look hides them.
         /// </summary>
         private void updateDashboard()
         {
-            if (UserSettingsManager != null) panel1.BackColor = userSettingsManager.DashboardSetting.BackColor_Running;
-            flowLayoutPanelToolBtns.Visible = false;
-            panel1.ContextMenuStrip = null;
+            if (UserSettingsManager != null) panel1.BackColor = IsEditMode ? userSettingsManager.DashboardSetting.BackColor_Edit : userSettingsManager.DashboardSetting.BackColor_Running;
+            flowLayoutPanelToolBtns.Visible = IsEditMode;
+            panel1.ContextMenuStrip = IsEditMode ? contextMenuStrip1 : null;
         }
 
         private void removeAllToolStripMenuItem_Click(object sender, EventArgs e) { Clear(); }
