@@ -27,5 +27,17 @@ namespace EllaVan.Tests
         {
             foreach (byte b in bytes) QueueFromDevice.Enqueue(b);
         }
+
+        /// <summary>
+        /// The unescaped value frame the program reads from a framed message.
+        /// </summary>
+        public static List<byte> ValueFrame(List<byte> frame)
+        {
+            var device = new TestDevice();
+            device.Receive(frame);
+            List<byte> msg;
+            Xunit.Assert.Equal(DorraVia.ProtocolTranslator.ProtocolXmlTranslator.RESULT.VALUE_EVENT, DorraVia.ProtocolTranslator.ProtocolXmlTranslator.ProceessData(device, out msg));
+            return msg;
+        }
     }
 }
