@@ -21,6 +21,8 @@ namespace EllaVan.UserSettings
 
         public void Save()
         {
+            // Mono writes a setting still at its default as empty text; assigning each value marks it as set.
+            foreach (SettingsPropertyValue value in Properties.Settings.Default.PropertyValues) value.PropertyValue = value.PropertyValue;
             Properties.Settings.Default.Save();
         }
 
@@ -49,9 +51,9 @@ namespace EllaVan.UserSettings
 
             if (dfSettingsPropertyValue != null)
             {
-                dfSettingsPropertyValue.PropertyValue = dfSettingsPropertyValue.Property.DefaultValue;
-                // Clearing Deserialized makes the settings base convert the default value again on
-                // the next read, instead of returning the old cached object.
+                dfSettingsPropertyValue.PropertyValue = System.ComponentModel.TypeDescriptor.GetConverter(dfSettingsPropertyValue.Property.PropertyType).ConvertFromInvariantString((string)dfSettingsPropertyValue.Property.DefaultValue);
+                // The default text is converted here: Mono does not convert it again on the next
+                // read when Deserialized is cleared.
                 dfSettingsPropertyValue.Deserialized = false;
             }
         }
