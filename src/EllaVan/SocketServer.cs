@@ -99,6 +99,11 @@ namespace EllaVan
         private List<ClientState> ClientList = new List<ClientState>();
         
 
+        /// <summary>
+        /// The address to listen on; null picks the host's own address.
+        /// </summary>
+        public IPAddress Address { get; set; }
+
         public SocketServer(int Port, ProtocolType ProtocolType, int Heartbeat)
         {
             port = Port;
@@ -265,7 +270,8 @@ namespace EllaVan
                 }
             }
             IPAddress ipAddress;
-            if (index != -1) ipAddress = ipHostInfo.AddressList[index];
+            if (Address != null) ipAddress = Address;
+            else if (index != -1) ipAddress = ipHostInfo.AddressList[index];
             else ipAddress = ipHostInfo.AddressList[0];
 
 
