@@ -43,22 +43,27 @@ namespace EllaVan
             return index;
         }
 
+        /// <summary>
+        /// The connection control is added after TryConnect, which names a Bluetooth device.
+        /// </summary>
         private void addDevice(SerialDevice device)
         {
+            device.StatusChanged += Device_StatusChanged;
+            device.DataReceived += Device_DataReceived;
+            if (!device.TryConnect())
+            {
+                device.StatusChanged -= Device_StatusChanged;
+                device.DataReceived -= Device_DataReceived;
+                if (!string.IsNullOrEmpty(device.ErrorMessage)) MessageBox.Show(this, device.ErrorMessage);
+                return;
+            }
+
             var uc = new UserControlSerialConnection(device);
             uc.RemoveMeEvent += Connection_RemoveMeEvent;
             uc.HideTargetEvent += Connection_HideTargetEvent;
             uc.ReloadTargetEvent += Connection_ReloadTargetEvent;
-            device.StatusChanged += Device_StatusChanged;
-            device.DataReceived += Device_DataReceived;
             connections.Add(uc);
             flowLayoutPanelConnections.Controls.Add(uc);
-
-            if (!device.TryConnect())
-            {
-                if (!string.IsNullOrEmpty(device.ErrorMessage)) MessageBox.Show(this, device.ErrorMessage);
-                removeConnection(uc);
-            }
         }
 
         private void removeConnection(UserControlSerialConnection uc)

@@ -37,7 +37,8 @@ namespace EllaVan.SerialConnection
         }
         private void SerialConnection_StatusChanged(object sender, EventArgs e)
         {
-            this.BeginInvoke(new Action(
+            // A link thread may report its end after the window is gone.
+            if (IsHandleCreated) this.BeginInvoke(new Action(
                 () =>
                 {
                     UpdateStatus(serialDevice.Status);

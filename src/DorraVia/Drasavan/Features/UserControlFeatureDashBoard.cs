@@ -165,6 +165,7 @@ namespace DorraVia.Drasavan.Features
                 // flow position even if the re-sort below does not run.
                 panel1.Controls.Add(uc);
                 setAddedLocation(uc);
+                uc.IsEditMode = IsEditMode;
 
                 // Gives a readable, per-feature name. For example, feature "Temp" with Id 3 and
                 // SubId 1 becomes "Temp_Id3_SubId1". Features on different devices can share the
