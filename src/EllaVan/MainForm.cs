@@ -80,18 +80,19 @@ namespace EllaVan
         {
             dashboard.Remove(uc.SerialDevice);
             featureLogChartForm.Remove(uc.SerialDevice);
+            sendDiscovery(uc.SerialDevice);
+        }
+
+        private static void sendDiscovery(SerialDevice device)
+        {
             var msg = ProtocolXmlTranslator.GetDiscoveryMsg();
-            uc.SerialDevice.Write(msg.ToArray(), 0, msg.Count);
+            device.Write(msg.ToArray(), 0, msg.Count);
         }
 
         private void Device_StatusChanged(object sender, EventArgs e)
         {
             var device = (SerialDevice)sender;
-            if (device.Status == SerialDevice.STATUS.CONNECTED)
-            {
-                var msg = ProtocolXmlTranslator.GetDiscoveryMsg();
-                device.Write(msg.ToArray(), 0, msg.Count);
-            }
+            if (device.Status == SerialDevice.STATUS.CONNECTED) sendDiscovery(device);
         }
 
         private void Device_DataReceived(object sender, EventArgs e)
