@@ -8,7 +8,6 @@ using EllaVan.UserSettings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
@@ -169,8 +168,6 @@ namespace EllaVan
             {
                 socketServer = new SocketServer(userSettingsManager.SocketServerSettings.PortNumber, ProtocolType.Tcp, userSettingsManager.SocketServerSettings.ClientHeartBeat);
                 socketServer.ClientStatusEvent += SocketServer_ClientStatusEvent;
-                IPAddress address;
-                if (IPAddress.TryParse(userSettingsManager.SocketServerSettings.Address, out address)) socketServer.Address = address;
                 socketServer.Start();
             }
             else
@@ -210,7 +207,7 @@ namespace EllaVan
         {
             toolStripButtonSocketServer.Image = socketServer != null ? Properties.Resources.imgMainSocketServerON : Properties.Resources.imgMainSocketServerOFF;
             toolStripButtonSocketServer.Text = socketServer != null ? "Server ON" : "Server OFF";
-            toolStripButtonSocketServer.ToolTipText = "Socket server " + (userSettingsManager.SocketServerSettings.Address != "" ? userSettingsManager.SocketServerSettings.Address : NetworkHelper.IPAddressLAN) + ":" + userSettingsManager.SocketServerSettings.PortNumber;
+            toolStripButtonSocketServer.ToolTipText = "Socket server " + NetworkHelper.IPAddressLAN + ":" + userSettingsManager.SocketServerSettings.PortNumber;
             toolStripButtonMode.Image = dashboard.IsEditMode ? Properties.Resources.imgMainBtnModeRun : Properties.Resources.imgMainBtnModeEdit;
             toolStripButtonMode.Text = dashboard.IsEditMode ? "Run mode" : "Edit mode";
         }

@@ -99,11 +99,6 @@ namespace EllaVan
         private List<ClientState> ClientList = new List<ClientState>();
         
 
-        /// <summary>
-        /// The address to listen on; null picks the host's own address.
-        /// </summary>
-        public IPAddress Address { get; set; }
-
         public SocketServer(int Port, ProtocolType ProtocolType, int Heartbeat)
         {
             port = Port;
@@ -270,8 +265,7 @@ namespace EllaVan
                 }
             }
             IPAddress ipAddress;
-            if (Address != null) ipAddress = Address;
-            else if (index != -1) ipAddress = ipHostInfo.AddressList[index];
+            if (index != -1) ipAddress = ipHostInfo.AddressList[index];
             else ipAddress = ipHostInfo.AddressList[0];
 
 

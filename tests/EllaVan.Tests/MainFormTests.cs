@@ -30,7 +30,6 @@ namespace EllaVan.Tests
             Properties.Settings.Default.SocketServer_PortNumber = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             Properties.Settings.Default.SocketServer_ClientHeartbeat = 0;
-            Properties.Settings.Default.SocketServer_Address = "127.0.0.1";
 
             form = new MainForm();
             form.Show();

@@ -489,17 +489,5 @@ namespace EllaVan.Properties {
                 this["SocketServer_ClientHeartbeat"] = value;
             }
         }
-        
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public string SocketServer_Address {
-            get {
-                return ((string)(this["SocketServer_Address"]));
-            }
-            set {
-                this["SocketServer_Address"] = value;
-            }
-        }
     }
 }

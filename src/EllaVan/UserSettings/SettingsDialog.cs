@@ -65,7 +65,6 @@ namespace EllaVan.UserSettings
 
             numericUpDownPortNumber.Value = userSettingsManager.SocketServerSettings.PortNumber;
             numericUpDownHeartBeat.Value = userSettingsManager.SocketServerSettings.ClientHeartBeat;
-            textBoxAddress.Text = userSettingsManager.SocketServerSettings.Address;
         }
 
         private static bool tryPickColor(Color current, out Color color)
@@ -223,9 +222,6 @@ namespace EllaVan.UserSettings
         private void numericUpDownHeartBeat_ValueChanged(object sender, EventArgs e)
         { userSettingsManager.SocketServerSettings.ClientHeartBeat = (int)numericUpDownHeartBeat.Value; }
 
-        private void textBoxAddress_TextChanged(object sender, EventArgs e)
-        { userSettingsManager.SocketServerSettings.Address = textBoxAddress.Text; }
-
         #region Windows Forms Designer generated code
 
         private System.ComponentModel.IContainer components = null;
@@ -280,8 +276,6 @@ namespace EllaVan.UserSettings
             this.numericUpDownPortNumber = new System.Windows.Forms.NumericUpDown();
             this.labelHeartBeat = new System.Windows.Forms.Label();
             this.numericUpDownHeartBeat = new System.Windows.Forms.NumericUpDown();
-            this.labelAddress = new System.Windows.Forms.Label();
-            this.textBoxAddress = new System.Windows.Forms.TextBox();
             this.buttonResetSocketServer = new System.Windows.Forms.Button();
             this.buttonResetAll = new System.Windows.Forms.Button();
             this.buttonOK = new System.Windows.Forms.Button();
@@ -631,8 +625,6 @@ namespace EllaVan.UserSettings
             this.tabPageSocketServer.Controls.Add(this.numericUpDownPortNumber);
             this.tabPageSocketServer.Controls.Add(this.labelHeartBeat);
             this.tabPageSocketServer.Controls.Add(this.numericUpDownHeartBeat);
-            this.tabPageSocketServer.Controls.Add(this.labelAddress);
-            this.tabPageSocketServer.Controls.Add(this.textBoxAddress);
             this.tabPageSocketServer.Controls.Add(this.buttonResetSocketServer);
             this.tabPageSocketServer.Location = new System.Drawing.Point(4, 22);
             this.tabPageSocketServer.Name = "tabPageSocketServer";
@@ -676,21 +668,6 @@ namespace EllaVan.UserSettings
             this.numericUpDownHeartBeat.Size = new System.Drawing.Size(80, 20);
             this.numericUpDownHeartBeat.TabIndex = 1;
             this.numericUpDownHeartBeat.ValueChanged += new System.EventHandler(this.numericUpDownHeartBeat_ValueChanged);
-            // 
-            // labelAddress
-            // 
-            this.labelAddress.AutoSize = true;
-            this.labelAddress.Location = new System.Drawing.Point(16, 80);
-            this.labelAddress.Name = "labelAddress";
-            this.labelAddress.Text = "Address (empty: this host's)";
-            // 
-            // textBoxAddress
-            // 
-            this.textBoxAddress.Location = new System.Drawing.Point(180, 77);
-            this.textBoxAddress.Name = "textBoxAddress";
-            this.textBoxAddress.Size = new System.Drawing.Size(120, 20);
-            this.textBoxAddress.TabIndex = 2;
-            this.textBoxAddress.TextChanged += new System.EventHandler(this.textBoxAddress_TextChanged);
             // 
             // buttonResetSocketServer
             // 
@@ -811,8 +788,6 @@ namespace EllaVan.UserSettings
         private System.Windows.Forms.Label labelPortNumber;
         private System.Windows.Forms.NumericUpDown numericUpDownPortNumber;
         private System.Windows.Forms.Label labelHeartBeat;
-        private System.Windows.Forms.Label labelAddress;
-        private System.Windows.Forms.TextBox textBoxAddress;
         private System.Windows.Forms.NumericUpDown numericUpDownHeartBeat;
         private System.Windows.Forms.Button buttonResetSocketServer;
         private System.Windows.Forms.Button buttonResetAll;

@@ -26,18 +26,8 @@ namespace EllaVan.UserSettings
         /// <summary>
         ///     Reset user settings of 'SocketServer' to default.
         /// </summary>
-        /// <summary>
-        /// The address the server listens on; empty means the host's own address.
-        /// </summary>
-        public string Address
-        {
-            get { return Settings.Default.SocketServer_Address; }
-            set { Settings.Default.SocketServer_Address = value; }
-        }
-
         public void ResetToDefault()
         {
-            UserSettingsManager.ResetOneSetting("SocketServer_Address");
             // These names must match the settings properties exactly, so renaming one means
             // updating these strings.
             UserSettingsManager.ResetOneSetting("SocketServer_ClientHeartbeat");
