@@ -150,5 +150,25 @@ namespace EllaVan.Tests
             eb.ProcessMessage(TestDevice.ValueFrame(ProtocolXmlTranslator.GetMsg(new CommandBool { Id = 6, SubId = 1 }, false)));
             Assert.Contains("Shut", child<Label>(eb, "labelName").Text);
         }
+
+        [Fact]
+        public void BarsClampReadingsOutsideTheRangeAndGaugeNeedsARange()
+        {
+            FeatureContext context = new FeatureContext(new TestDevice(), settings);
+            var ed = new UserControlEventDouble(context, new EventDouble { Id = 8, SubId = 1, Name = "Temp", RangeMinString = "0", RangeMaxString = "10" });
+            var ei = new UserControlEventInt32(context, new EventInt32 { Id = 9, SubId = 1, Name = "Count", RangeMinString = "-10", RangeMaxString = "30" });
+            ed.FeatureLayout = ValuePresentationType.HORIZONTAL_VALUE_BAR;
+            ei.FeatureLayout = ValuePresentationType.HORIZONTAL_VALUE_BAR;
+
+            ed.ProcessMessage(TestDevice.ValueFrame(ProtocolXmlTranslator.GetMsg(new CommandDouble { Id = 8, SubId = 1 }, 10.5)));
+            ei.ProcessMessage(TestDevice.ValueFrame(ProtocolXmlTranslator.GetMsg(new CommandInt32 { Id = 9, SubId = 1 }, -11)));
+            Assert.Equal(100, child<ProgressBar>(ed, "progressBarValue").Value);
+            Assert.Equal(0, child<ProgressBar>(ei, "progressBarValue").Value);
+            Assert.Equal(-11, ei.Value);
+
+            var noRange = new UserControlEventInt32(context, new EventInt32 { Id = 10, SubId = 1, Name = "Ticks" });
+            noRange.FeatureLayout = ValuePresentationType.GAUGE;
+            Assert.Equal(ValuePresentationType.HORIZONTAL_VALUE_BAR, noRange.FeatureLayout);
+        }
     }
 }

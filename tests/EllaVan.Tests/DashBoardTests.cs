@@ -58,7 +58,7 @@ namespace EllaVan.Tests
             var uc = new UserControlEventDouble(new FeatureContext(device, settings), temperature());
             Assert.Equal(ValuePresentationType.GAUGE, uc.FeatureLayout);
             uc.BackColor = Color.FromArgb(12, 34, 56);
-            uc.ForeColor = Color.Red; // as the dashboard's font colour action sets it
+            uc.FontColorInternal = Color.Red; // as the font dialog and the dashboard's font colour action set it
             uc.FontInternal = new Font(FontFamily.GenericSansSerif, 17f);
             uc.Location = new Point(123, 45);
             uc.Width = 321;

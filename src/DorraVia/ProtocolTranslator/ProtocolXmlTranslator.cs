@@ -64,11 +64,11 @@ namespace DorraVia.ProtocolTranslator
                     }
                     else if (b == MSG_END)
                     {
-                        // An END without a START is dropped. The flag stays set after a frame is
-                        // returned, so bytes after that END that come before a new START are added
-                        // to the buffer.
+                        // An END without a START is dropped. The flag is cleared before a frame is
+                        // returned, so a second END before a new START does not return it again.
                         if (device.IsStartByteAccepted)
                         {
+                            device.IsStartByteAccepted = false;
                             return evaluateMsg(device, out msg);
                         }
                         device.IsStartByteAccepted = false;

@@ -53,8 +53,9 @@ namespace DorraVia.Drasavan.Features
             set
             {
                 // Sets only the parsed value; RangeMinString is not updated, so a saved XML file
-                // keeps the old text.
+                // keeps the old text, which is no longer parsed.
                 rangeMinInternal = value;
+                rangeMinSet = true;
             }
         }
         [XmlElement("Mx")]
@@ -87,6 +88,7 @@ namespace DorraVia.Drasavan.Features
             set
             {
                 rangeMaxInternal = value;
+                rangeMaxSet = true;
             }
         }
         /// <summary>

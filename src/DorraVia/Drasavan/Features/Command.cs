@@ -125,9 +125,9 @@ namespace DorraVia.Drasavan.Features
                 {
                     if (string.IsNullOrEmpty(RangeMinString) == false)
                     {
-                        RangeMinString = RangeMinString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                        string rangeMinText = RangeMinString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
                         Double valueMin;
-                        if (Double.TryParse(RangeMinString, out valueMin))
+                        if (Double.TryParse(rangeMinText, out valueMin))
                             rangeMinInternal = valueMin;
                     }
                     rangeMinSet = true;
@@ -137,6 +137,7 @@ namespace DorraVia.Drasavan.Features
             set
             {
                 rangeMinInternal = value;
+                rangeMinSet = true;
             }
         }
 
@@ -155,9 +156,9 @@ namespace DorraVia.Drasavan.Features
                 {
                     if (string.IsNullOrEmpty(RangeMaxString) == false)
                     {
-                        RangeMaxString = RangeMaxString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                        string rangeMaxText = RangeMaxString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
                         Double valueMax;
-                        if (Double.TryParse(RangeMaxString, out valueMax))
+                        if (Double.TryParse(rangeMaxText, out valueMax))
                             rangeMaxInternal = valueMax;
                     }
                     rangeMaxSet = true;
@@ -167,6 +168,7 @@ namespace DorraVia.Drasavan.Features
             set
             {
                 rangeMaxInternal = value;
+                rangeMaxSet = true;
             }
         }
 

@@ -79,12 +79,11 @@ namespace DorraVia.Drasavan.Features
                     if (string.IsNullOrEmpty(RangeMinString) == false)
                     {
                         // The file writes "." as the decimal point, but TryParse uses the current
-                        // culture. With a "," culture, "2.5" becomes "2,5" and parses as 2.5. The
-                        // stored RangeMinString is rewritten in place, so the culture-specific
-                        // text is what gets serialized back.
-                        RangeMinString = RangeMinString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                        // culture. With a "," culture, "2.5" becomes "2,5" and parses as 2.5. Only
+                        // a copy is changed, so RangeMinString keeps the text as it was written.
+                        string rangeMinText = RangeMinString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
                         Double valueMin;
-                        bool minOk = Double.TryParse(RangeMinString, out valueMin);
+                        bool minOk = Double.TryParse(rangeMinText, out valueMin);
 
                         if (minOk == true)
                             rangeMinInternal = valueMin;
@@ -97,8 +96,10 @@ namespace DorraVia.Drasavan.Features
             }
             set
             {
-                // Sets the parsed value only; RangeMinString keeps its earlier text.
+                // Sets the parsed value only; RangeMinString keeps its earlier text, which is no
+                // longer parsed.
                 rangeMinInternal = value;
+                rangeMinSet = true;
             }
         }
 
@@ -117,11 +118,11 @@ namespace DorraVia.Drasavan.Features
                 {
                     if (string.IsNullOrEmpty(RangeMaxString) == false)
                     {
-                        // Same swap to the current decimal separator as RangeMin; RangeMaxString
-                        // is rewritten in place.
-                        RangeMaxString = RangeMaxString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                        // Same swap to the current decimal separator as RangeMin, on a copy;
+                        // RangeMaxString keeps its text.
+                        string rangeMaxText = RangeMaxString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
                         Double valueMax;
-                        bool maxOk = Double.TryParse(RangeMaxString, out valueMax);
+                        bool maxOk = Double.TryParse(rangeMaxText, out valueMax);
 
                         if (maxOk == true)
                             rangeMaxInternal = valueMax;
@@ -131,10 +132,11 @@ namespace DorraVia.Drasavan.Features
                 }
                 return rangeMaxInternal;
             }
-            // Sets the parsed value only; RangeMaxString is not updated.
+            // Sets the parsed value only; RangeMaxString is not updated and no longer parsed.
             set
             {
                 rangeMaxInternal = value;
+                rangeMaxSet = true;
             }
         }
         /// <summary>
@@ -200,6 +202,7 @@ namespace DorraVia.Drasavan.Features
             set
             {
                 rangeMinInternal = value;
+                rangeMinSet = true;
             }
         }
 
@@ -233,6 +236,7 @@ namespace DorraVia.Drasavan.Features
             set
             {
                 rangeMaxInternal = value;
+                rangeMaxSet = true;
             }
         }
         [XmlIgnore]

@@ -21,7 +21,7 @@ namespace DorraVia.Drasavan.Features
                 var serializer = new XmlSerializer(logs.GetType());
                 var stream = new MemoryStream();
                 // The writer must be disposed before reading the stream so all bytes are flushed.
-                using (var writer = new XmlTextWriter(stream, Encoding.UTF8))
+                using (var writer = new XmlTextWriter(stream, new UTF8Encoding(false)))
                 {
                     serializer.Serialize(writer, logs);
                 }

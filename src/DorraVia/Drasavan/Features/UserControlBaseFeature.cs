@@ -423,9 +423,10 @@ namespace DorraVia.Drasavan.Features
             base.WndProc(ref m);
             if (IsEditMode && m.Msg == 0x84)
             { // WM_NCHITTEST
-                // LParam packs screen coordinates, with X in the low 16 bits and Y above them.
-                // 0x00C80190 gives X=400, Y=200 before the conversion to client coordinates.
-                var pos = this.PointToClient(new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16));
+                // LParam packs screen coordinates as signed 16-bit values, with X in the low 16
+                // bits and Y above them. 0x00C80190 gives X=400, Y=200 before the conversion to
+                // client coordinates.
+                var pos = this.PointToClient(new Point((short)(m.LParam.ToInt64() & 0xffff), (short)((m.LParam.ToInt64() >> 16) & 0xffff)));
                 // Reporting the bottom-right border makes Windows run its own resize from this
                 // corner.
                 if (pos.X >= this.ClientSize.Width - grab && pos.Y >= this.ClientSize.Height - grab)
@@ -501,6 +502,7 @@ namespace DorraVia.Drasavan.Features
                 this.Invalidate();
                 notifyOnSkinChanged();
             }
+            fd.Dispose();
         }
 
         private void ToolStripMenuItem_BackColor_Click(object sender, EventArgs e)
@@ -511,6 +513,7 @@ namespace DorraVia.Drasavan.Features
                 BackColor = cd2.Color;
                 notifyOnSkinChanged();
             }
+            cd2.Dispose();
         }
 
 
@@ -536,7 +539,7 @@ namespace DorraVia.Drasavan.Features
         public SkinSettings LoadBaseSkinSettings(SkinSettings set)
         {
             set.BackColor = BackColor;
-            set.FontColor = ForeColor;
+            set.FontColor = FontColorInternal;
             set.Location = Location;
             set.Width = Width;
             set.Height = Height;
@@ -617,6 +620,7 @@ namespace DorraVia.Drasavan.Features
             dialog.Location = new Point(this.Right, this.Bottom);
             // Modal: returns only after the dialog closes.
             dialog.ShowDialog(); // blocking call
+            dialog.Dispose();
         }
     }
 }

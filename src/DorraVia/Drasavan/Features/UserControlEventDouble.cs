@@ -69,9 +69,9 @@ namespace DorraVia.Drasavan.Features
                     {
                         // Maps the range onto the bar's 0..100 scale: for a range of -50..150, the
                         // factor is 0.5 and the offset is 50, so a reading of 50 gives 50. A
-                        // reading outside the range yields a value outside 0..100, which
-                        // ProgressBar rejects with an exception.
-                        progressBarValue.Value = (int)(pbar_factor * (value + pbar_offset));
+                        // reading outside the range is clamped to 0..100, which ProgressBar
+                        // accepts.
+                        progressBarValue.Value = (int)Math.Max(0, Math.Min(100, pbar_factor * (value + pbar_offset)));
                     }
                 }
                 else if (FeatureLayout == ValuePresentationType.GAUGE)

@@ -77,10 +77,13 @@ namespace DorraVia.Drasavan.Features
             get { return featureLayout; }
             set
             {
-                // Unlike the decimal widget, any layout is accepted here, so setupAccType reaches
-                // the range values even when the feature has no range.
-                featureLayout = value;
-                setupAccType();
+                // As in the decimal widget, a request for GAUGE without a range is ignored,
+                // because setupAccType needs both range ends for the gauge.
+                if (RangeAvailable || value != ValuePresentationType.GAUGE)
+                {
+                    featureLayout = value;
+                    setupAccType();
+                }
             }
         }
 
@@ -99,8 +102,8 @@ namespace DorraVia.Drasavan.Features
                     {
                         // The offset shifts the range so that its lower end lands on 0: for a
                         // range of -10..30, the bar covers 0..40 and a reading of 5 shows as 15. A
-                        // reading outside the range makes ProgressBar throw.
-                        progressBarValue.Value = this.value + offset;
+                        // reading outside the range is clamped to the ends of the bar.
+                        progressBarValue.Value = (int)Math.Max(progressBarValue.Minimum, Math.Min(progressBarValue.Maximum, (long)this.value + offset));
                     }
                 }
                 else if (FeatureLayout == ValuePresentationType.GAUGE)
@@ -168,7 +171,8 @@ namespace DorraVia.Drasavan.Features
 
                 
 
-                // Reads RangeMin and RangeMax directly; with no range these .Value calls throw.
+                // Only reached with a range present, because the setter blocks GAUGE otherwise;
+                // with no range these .Value calls throw.
                 userControlGauge1.SetupFeature(feature.Name, feature.Unit, ValueFormat, feature.RangeMin.Value, feature.RangeMax.Value);
 
             }
@@ -189,8 +193,8 @@ namespace DorraVia.Drasavan.Features
             }
             else
             {
-                // Only the menu entry blocks GAUGE for features without a range; the property
-                // itself does not.
+                // Disabling the menu entry matches the setter, which refuses GAUGE without a
+                // range.
                 gaugeToolStripMenuItem.Enabled = false;
                 FeatureLayout = ValuePresentationType.HORIZONTAL_VALUE_BAR;
             }
@@ -239,8 +243,8 @@ namespace DorraVia.Drasavan.Features
             if (settings is SkinSettingsEventInt)
             {
                 SkinSettingsEventInt s = (SkinSettingsEventInt)settings;
-                // The stored layout is applied without checking for a range, so a saved GAUGE on a
-                // feature with no range reaches the range values.
+                // Going through FeatureLayout means a stored GAUGE layout is ignored when the
+                // feature has no range.
                 FeatureLayout = s.LayoutType;
             }
             base.ApplySkinSettings(settings, setLocation);

@@ -278,7 +278,7 @@ namespace DorraVia.Drasavan.Features
 
         /// <summary>
         /// Rebuilds every feature control from its context and feature. The old controls are
-        /// dropped, so formatting applied only to them is lost. The snapshot must be taken before
+        /// disposed, so formatting applied only to them is lost. The snapshot must be taken before
         /// Clear, because Clear empties the source collection.
         /// </summary>
         public void ReLoad()
@@ -289,6 +289,7 @@ namespace DorraVia.Drasavan.Features
             panel1.Controls.Clear();
             initAddLocation();
             foreach (UserControlBaseFeature uc in featureUcs) Add(uc.FeatureContext, uc.GetFeature());
+            foreach (UserControlBaseFeature uc in featureUcs) uc.Dispose();
         }
 
         /// <summary>
@@ -313,16 +314,16 @@ namespace DorraVia.Drasavan.Features
             for (int i = panel1.Controls.Count - 1; !(i < 0); i--)
             {
                 UserControlBaseFeature uc = (UserControlBaseFeature)panel1.Controls[i];
-                if (uc.FeatureContext.SerialDevice.IdMatch(serial_device)) panel1.Controls.Remove(uc);
+                if (uc.FeatureContext.SerialDevice.IdMatch(serial_device)) { panel1.Controls.Remove(uc); uc.Dispose(); }
             }
             // Forced so that the controls that remain close the gaps left by the removed ones.
             ReArrangeFeatures(true);
         }
         /// <summary>
         /// Also resets the layout cursor, so the next Add starts at the top-left. The changed-skin
-        /// flag is cleared because nothing is left to save.
+        /// flag is cleared because nothing is left to save. The removed controls are disposed.
         /// </summary>
-        public void Clear() { panel1.Controls.Clear(); initAddLocation(); SkinHasChanged = false; }
+        public void Clear() { List<Control> removed = panel1.Controls.Cast<Control>().ToList(); panel1.Controls.Clear(); removed.ForEach(c => c.Dispose()); initAddLocation(); SkinHasChanged = false; }
 
         /// <summary>
         /// Clicking empty panel space deselects every feature control.
@@ -337,7 +338,7 @@ namespace DorraVia.Drasavan.Features
         /// changed if at least one control was selected. Cancelling changes nothing.
         /// </summary>
         private void formatFontColor() { ColorDialog cd = new ColorDialog();
-            if (cd.ShowDialog() == DialogResult.OK) { foreach (object obj in panel1.Controls) { if (obj is UserControlBaseFeature) { UserControlBaseFeature uc = (UserControlBaseFeature)obj; if (uc.IsSelected) { uc.ForeColor = cd.Color; SkinHasChanged = true; } } } }
+            if (cd.ShowDialog() == DialogResult.OK) { foreach (object obj in panel1.Controls) { if (obj is UserControlBaseFeature) { UserControlBaseFeature uc = (UserControlBaseFeature)obj; if (uc.IsSelected) { uc.FontColorInternal = cd.Color; SkinHasChanged = true; } } } }
         }
 
         private void fontToolStripMenuItem_Click(object sender, EventArgs e) { formatFont(); }
@@ -413,15 +414,15 @@ namespace DorraVia.Drasavan.Features
         }
 
         /// <summary>
-        /// Reuses the last chosen file silently, but only while that file still exists. Save As, a
-        /// first save, or a missing file opens the dialog again. Cancelling the dialog writes
-        /// nothing. Errors are shown in a message box, not thrown.
+        /// Reuses the current skin file (the last one saved or opened) silently, but only while
+        /// that file still exists. Save As, a first save, or a missing file opens the dialog again.
+        /// Cancelling the dialog writes nothing. Errors are shown in a message box, not thrown.
         /// </summary>
         private void saveSkins(SkinList skins, bool saveAs = false)
         {
             try
             {
-                if (skinsSaveFileDialog == null | saveAs || !System.IO.File.Exists(skinsSaveFileDialog.FileName))
+                if (SkinsFilePath == null | saveAs || !System.IO.File.Exists(SkinsFilePath))
                 {
                     skinsSaveFileDialog = new System.Windows.Forms.SaveFileDialog() { Filter = "Skins Files|*.skin" };
                     if (skinsSaveFileDialog.ShowDialog() == DialogResult.OK)
@@ -431,7 +432,7 @@ namespace DorraVia.Drasavan.Features
                 }
                 else
                 {
-                    saveSkinsToFile(skins, skinsSaveFileDialog.FileName);
+                    saveSkinsToFile(skins, SkinsFilePath);
                 }
             }
             catch (Exception ex)
@@ -473,7 +474,7 @@ namespace DorraVia.Drasavan.Features
             {
                 XmlSerializer xmlserializer = new XmlSerializer(skins.GetType());
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
-                using (XmlTextWriter xmlWriter = new XmlTextWriter(ms, System.Text.Encoding.UTF8))
+                using (XmlTextWriter xmlWriter = new XmlTextWriter(ms, new System.Text.UTF8Encoding(false)))
                 {
                     xmlserializer.Serialize(xmlWriter, skins);
                 }
