@@ -68,9 +68,10 @@ namespace EllaVan
         private Socket listener;
         private Thread connectionListenerThread;
         /// <summary>
-        /// Static, so it is shared by every SocketServer instance in the process.
+        /// One per SocketServer instance, so servers in the same process do not release each
+        /// other's accept loop.
         /// </summary>
-        private static ManualResetEvent allDone = new ManualResetEvent(false);
+        private ManualResetEvent allDone = new ManualResetEvent(false);
 
         int port;
         ProtocolType protocolType;
@@ -152,8 +153,11 @@ namespace EllaVan
 
             try
             { 
-            // Close all client sockets
-                foreach (ClientState cs in ClientList)
+            // Close all client sockets. Closing one ends its receive, whose callback removes it
+            // from the list, so the loop runs over a copy.
+                List<ClientState> clients;
+                lock (ClientList) clients = ClientList.ToList();
+                foreach (ClientState cs in clients)
                 {
                     cs.workSocket.Close();
                 }
@@ -171,7 +175,8 @@ namespace EllaVan
         public void Send(int ClientId, byte[] Message)
         {
             // Looks up the client by id, not by list position.
-            ClientState cs = ClientList.Find(x => x.id == ClientId);
+            ClientState cs;
+            lock (ClientList) cs = ClientList.Find(x => x.id == ClientId);
             if (cs != null)
             {
                 Send(cs.workSocket, Message);
@@ -211,7 +216,8 @@ namespace EllaVan
 
         public string GetClientIp(int ClientId)
         {
-            ClientState cs = ClientList.Find(x => x.id == ClientId);
+            ClientState cs;
+            lock (ClientList) cs = ClientList.Find(x => x.id == ClientId);
             if (cs != null)
             {
                 IPEndPoint remotePoint = (IPEndPoint)(cs.workSocket.RemoteEndPoint);
@@ -230,7 +236,8 @@ namespace EllaVan
 
         public string GetClientPort(int ClientId)
         {
-            ClientState cs = ClientList.Find(x => x.id == ClientId);
+            ClientState cs;
+            lock (ClientList) cs = ClientList.Find(x => x.id == ClientId);
             if (cs != null)
             {
                 IPEndPoint remotePoint = (IPEndPoint)(cs.workSocket.RemoteEndPoint);
@@ -294,11 +301,10 @@ namespace EllaVan
             }
             catch (Exception e)
             {
-                // Aborts the thread this method runs on; the notifications below may therefore not
-                // be sent.
-                connectionListenerThread.Abort();
+                // Notifies first, then aborts the thread this method runs on.
                 NotifyDebugStatusEvent(true, "StartListening():Exception: " + e.ToString());
                 NotifyServerStatusEvent(false, "Server stopped.");
+                connectionListenerThread.Abort();
             }
         }
 
@@ -318,8 +324,8 @@ namespace EllaVan
                 ClientState cs = new ClientState();
                 cs.workSocket = handler;
                 // Pre-increment, so the first client gets id 1.
-                cs.id = ++clientUniqueId;
-                ClientList.Add(cs);
+                cs.id = Interlocked.Increment(ref clientUniqueId);
+                lock (ClientList) ClientList.Add(cs);
                 NotifyDebugStatusEvent(false, "New Client (id=" + cs.id + ") remote-endpoint=" + handler.RemoteEndPoint.ToString());
                 NotifyClientStatusEvent(ClientStatusArgs.EventType.NEW_CLIENT, cs.id, null);
 
@@ -410,8 +416,8 @@ namespace EllaVan
             }
             catch (Exception e)
             {
-                // Here CLIENT_LOST is raised before removal and the socket is not closed;
-                // ShutdownAndRemoveClient does both.
+                // Here CLIENT_LOST is raised before removal; removeClient closes the socket and
+                // disposes the timer.
                 NotifyClientStatusEvent(ClientStatusArgs.EventType.CLIENT_LOST, cs.id, null);
                 NotifyDebugStatusEvent(true, "ReadCallback():Exception: " + e.ToString());
                 removeClient(cs);
@@ -420,33 +426,50 @@ namespace EllaVan
 
         private void ShutdownAndRemoveClient(ClientState state)
         {
-            // Searches by id, so a client already removed by the timer or the read path is
-            // skipped.
-            int index = ClientList.FindIndex(x => x.id == state.id);
-            if (index >= 0)
+            lock (ClientList)
             {
-                // Disposes the timer first, so it cannot fire again for this client.
-                ClientList[index].timeoutTimer.Dispose();
+                // Searches by id, so a client already removed by the timer or the read path is
+                // skipped.
+                int index = ClientList.FindIndex(x => x.id == state.id);
+                if (index >= 0)
+                {
+                    // Disposes the timer first, so it cannot fire again for this client.
+                    ClientList[index].timeoutTimer.Dispose();
 
-                Socket workSocket = ClientList[index].workSocket;
-                workSocket.Shutdown(SocketShutdown.Both);
-                workSocket.Close();
+                    Socket workSocket = ClientList[index].workSocket;
+                    // A socket already closed by Stop, or whose peer vanished, may refuse the
+                    // shutdown; it is closed and removed all the same.
+                    try
+                    {
+                        workSocket.Shutdown(SocketShutdown.Both);
+                    }
+                    catch (Exception e)
+                    {
+                        NotifyDebugStatusEvent(true, "ShutdownAndRemoveClient():Exception: " + e.ToString());
+                    }
+                    workSocket.Close();
 
-                NotifyClientStatusEvent(ClientStatusArgs.EventType.CLIENT_LOST, state.id, null);
-                // CLIENT_LOST is raised while the client is still listed, so handlers can still
-                // look up its address.
-                ClientList.RemoveAt(index);
-                NotifyDebugStatusEvent(false, "Removed from list Client id=(" + state.id + ")");
-            }           
+                    NotifyClientStatusEvent(ClientStatusArgs.EventType.CLIENT_LOST, state.id, null);
+                    // CLIENT_LOST is raised while the client is still listed, so handlers can still
+                    // look up its address.
+                    ClientList.RemoveAt(index);
+                    NotifyDebugStatusEvent(false, "Removed from list Client id=(" + state.id + ")");
+                }
+            }
         }
 
         private void removeClient(ClientState state)
         {
-            int index = ClientList.FindIndex(x => x.id == state.id);
-            if (index >= 0)
-            {            
-                ClientList.RemoveAt(index);
-                NotifyDebugStatusEvent(false, "Removed from list Client id=(" + state.id + ")");
+            lock (ClientList)
+            {
+                int index = ClientList.FindIndex(x => x.id == state.id);
+                if (index >= 0)
+                {
+                    ClientList[index].timeoutTimer.Dispose();
+                    ClientList[index].workSocket.Close();
+                    ClientList.RemoveAt(index);
+                    NotifyDebugStatusEvent(false, "Removed from list Client id=(" + state.id + ")");
+                }
             }
         }
 

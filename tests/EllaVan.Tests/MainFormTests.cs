@@ -106,12 +106,37 @@ namespace EllaVan.Tests
             client.GetStream().Write(frame, 0, frame.Length);
             PumpUntil(() => count.Value == 42);
 
+            // Only the given part of a buffer goes out.
+            connection.SerialDevice.Write(new byte[] { 1, 2, 3, 4 }, 1, 2);
             form.dashboard.UcFeatureList.OfType<UserControlCommandBool>().Single().SendCommand(true);
-            expect(ProtocolXmlTranslator.GetMsg(new CommandBool { Id = 4, SubId = 1 }, true));
+            expect(new List<byte> { 2, 3 }.Concat(ProtocolXmlTranslator.GetMsg(new CommandBool { Id = 4, SubId = 1 }, true)).ToList());
 
             client.Close();
             PumpUntil(() => form.flowLayoutPanelConnections.Controls.Count == 0);
             Assert.Empty(form.dashboard.UcFeatureList);
+        }
+
+        [Fact]
+        public void StopClosesEveryClientAndABusyPortReportsTheServerStopped()
+        {
+            var clients = Enumerable.Range(0, 20).Select(i => new TcpClient(form.socketServer.GetLocalIp(), Properties.Settings.Default.SocketServer_PortNumber)).ToList();
+            PumpUntil(() => form.flowLayoutPanelConnections.Controls.Count == 21);
+
+            var second = new SocketServer(Properties.Settings.Default.SocketServer_PortNumber, ProtocolType.Tcp, 0);
+            SocketServer.ServerStatusArgs status = null;
+            second.ServerStatusEvent += (s, e) => status = e;
+            second.Start();
+            PumpUntil(() => status != null);
+            Assert.False(status.IsRunning);
+
+            form.toolStripButtonSocketServer.PerformClick();
+            foreach (var c in clients)
+            {
+                c.ReceiveTimeout = 5000; // a client left open makes Read throw
+                while (c.GetStream().Read(new byte[100], 0, 100) > 0) { }
+                c.Close();
+            }
+            PumpUntil(() => form.flowLayoutPanelConnections.Controls.Count == 0);
         }
 
         [Fact]

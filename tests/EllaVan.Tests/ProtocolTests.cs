@@ -117,11 +117,43 @@ namespace EllaVan.Tests
             Assert.True(cd.IsRangeAvailable);
             Assert.Equal(2.5, cd.RangeMax);
             Assert.Equal("dB", cd.Unit);
+            string xml;
+            Assert.True(XmlProcessor.TryFeatureToXml(r, out xml, out e));
+            Assert.Equal('<', xml[0]); // no byte-order mark
             XmlProcessor.TryXmlToFeature(cases.Keys.ElementAt(5), out r, out e);
             Assert.Equal(16, ((CommandText)r.Feature).MaxLength);
 
             Assert.False(XmlProcessor.TryXmlToFeature("<F><Cx><I>1</I></Cx>", out r, out e));
             Assert.NotEmpty(e);
+        }
+
+        [Fact]
+        public void RangeTextKeepsItsDecimalPointAndAssignedBoundsStay()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var ed = new EventDouble { RangeMinString = "-2.5", RangeMaxString = "40.5" };
+                var cd = new CommandDouble { RangeMinString = "0.5", RangeMaxString = "2.5" };
+                Assert.Equal(-2.5, ed.RangeMin);
+                Assert.Equal(40.5, ed.RangeMax);
+                Assert.Equal(0.5, cd.RangeMin);
+                Assert.Equal(2.5, cd.RangeMax);
+                Assert.Equal(new[] { "-2.5", "40.5", "0.5", "2.5" }, new[] { ed.RangeMinString, ed.RangeMaxString, cd.RangeMinString, cd.RangeMaxString });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            var d = new EventDouble { RangeMinString = "1", RangeMaxString = "2" };
+            var ei = new EventInt32 { RangeMinString = "1", RangeMaxString = "2" };
+            var ci = new CommandInt32 { RangeMinString = "1", RangeMaxString = "2" };
+            d.RangeMin = 5; d.RangeMax = 7;
+            ei.RangeMin = 5; ei.RangeMax = 7;
+            ci.RangeMin = 5; ci.RangeMax = 7;
+            Assert.Equal(new double?[] { 5, 7, 5, 7, 5, 7 }, new double?[] { d.RangeMin, d.RangeMax, ei.RangeMin, ei.RangeMax, ci.RangeMin, ci.RangeMax });
         }
 
         [Fact]
@@ -133,6 +165,9 @@ namespace EllaVan.Tests
             Assert.Equal("Robot", info.Name);
             Assert.Equal("(1.2)", info.ProtocolVersion.ToString());
             Assert.Equal("arm", info.Note);
+            string xml;
+            Assert.True(TargetInformationXml.FeatureLogToXmlString(info, out xml));
+            Assert.Equal('<', xml[0]); // no byte-order mark
 
             Assert.False(TargetInformationXml.tryXmlTranslate("<Info><N>Robot</Info>", out info, out error));
             Assert.Null(info);

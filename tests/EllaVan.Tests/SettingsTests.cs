@@ -75,6 +75,11 @@ namespace EllaVan.Tests
                 Assert.Equal(Color.Fuchsia.ToArgb(), settings.DashboardSetting.BackColor_Edit.ToArgb());
                 Assert.NotEqual(Color.Black.ToArgb(), settings.GroupColors.GetColor(2).ToArgb());
 
+                settings.FeatureSettings.Font = new Font(FontFamily.GenericMonospace, 20f);
+                child<TabControl>(dialog, "tabControl1").SelectedIndex = 1;
+                child<Button>(dialog, "buttonResetFeatures").PerformClick();
+                Assert.Equal(12f, settings.FeatureSettings.Font.Size);
+
                 settings.SocketServerSettings.ClientHeartBeat = 1234;
                 dialog.Close();
             }

@@ -20,7 +20,7 @@ namespace EllaVan.ProtocolTranslator
                 // own members.
                 XmlSerializer xmlSerializer = new XmlSerializer(feature.GetType());
                 MemoryStream memStream = new MemoryStream();
-                using (XmlTextWriter xmlTextWriter = new XmlTextWriter(memStream, Encoding.UTF8))
+                using (XmlTextWriter xmlTextWriter = new XmlTextWriter(memStream, new UTF8Encoding(false)))
                 {
                     xmlSerializer.Serialize(xmlTextWriter, feature);
                 }

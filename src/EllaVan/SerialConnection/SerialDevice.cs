@@ -134,11 +134,15 @@ namespace EllaVan.SerialConnection
             // Bytes written while not CONNECTED are dropped silently.
             if (Status == STATUS.CONNECTED)
             {
-                for (int i = 0; i < count; ++i)
+                // The link's thread empties the queue under the same lock.
+                lock (queueToDevice)
                 {
-                    // Throws if start_index plus count goes past the end of arr.
-                    queueToDevice.Enqueue(arr[start_index + i]);
-                }                
+                    for (int i = 0; i < count; ++i)
+                    {
+                        // Throws if start_index plus count goes past the end of arr.
+                        queueToDevice.Enqueue(arr[start_index + i]);
+                    }
+                }
             }
         }
     }

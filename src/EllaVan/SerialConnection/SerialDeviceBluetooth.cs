@@ -67,6 +67,8 @@ namespace EllaVan.SerialConnection
                 BluetoothClient client = new BluetoothClient();
                                 
                 // Connection completes asynchronously; CONNECTED is reported only by the callback.
+                // A Disconnect from here on ends the link as soon as it connects.
+                disconnectPending = false;
                 client.BeginConnect(deviceInfo.DeviceAddress, serial_service, new AsyncCallback( BluetoothClientConnectCallback), client);
                 NotifyStatusChanged(STATUS.CONNECTION_STARTED);
 
@@ -96,6 +98,7 @@ namespace EllaVan.SerialConnection
 
             BluetoothClient client = new BluetoothClient();
 
+            disconnectPending = false;
             client.BeginConnect(deviceInfo.DeviceAddress, serial_service, new AsyncCallback(BluetoothClientConnectCallback), client);
             NotifyStatusChanged(STATUS.CONNECTION_STARTED);
 
@@ -115,9 +118,7 @@ namespace EllaVan.SerialConnection
             try
             {
                 client.EndConnect(result);
-                // Cleared after connecting, so a Disconnect made while still connecting has no
-                // effect.
-                disconnectPending = false;
+                // A Disconnect made while still connecting is kept, so the loop below ends at once.
                 NetworkStream stream = client.GetStream();
                 byte[] data = new byte[500];
 
@@ -146,11 +147,14 @@ namespace EllaVan.SerialConnection
                         NotifyDataReceived();
                     }
 
-                    // queueToDevice is a plain Queue filled by Write on another thread, with no
-                    // lock.
-                    while (queueToDevice.Any())
+                    // queueToDevice is a plain Queue filled by Write on another thread, under the
+                    // same lock.
+                    lock (queueToDevice)
                     {
-                        stream.WriteByte(queueToDevice.Dequeue());
+                        while (queueToDevice.Any())
+                        {
+                            stream.WriteByte(queueToDevice.Dequeue());
+                        }
                     }
                 }
                 client.Close();
@@ -158,7 +162,7 @@ namespace EllaVan.SerialConnection
                 client = null;
                 NotifyStatusChanged(STATUS.DISCONNECTED);
             }
-            catch (SocketException e)
+            catch (Exception e) when (e is SocketException || e is System.IO.IOException)
             {
                 ErrorMessage = e.Message;
                 SystemSounds.Asterisk.Play();

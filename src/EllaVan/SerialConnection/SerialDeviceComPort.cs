@@ -190,6 +190,11 @@ namespace EllaVan.SerialConnection
                     NotifyErrorEvent(SerialDeviceError.Error.FATAL, serialPort.PortName + ": " + ex.Message);
                     ok = false;
                 }
+                catch (IOException ex)
+                {
+                    NotifyErrorEvent(SerialDeviceError.Error.FATAL, serialPort.PortName + ": " + ex.Message);
+                    ok = false;
+                }
             }
             serialPort.Close();
         }

@@ -77,11 +77,13 @@ namespace EllaVan.SerialConnection
         }
 
         /// <summary>
-        /// Sends the whole array; start_index and count are not applied on this path.
+        /// Sends count bytes of the array from start_index.
         /// </summary>
         public override void Write(byte[] arr, int start_index, int count)
         {
-            socketServer.Send(clientIndex, arr);
+            byte[] part = new byte[count];
+            Array.Copy(arr, start_index, part, 0, count);
+            socketServer.Send(clientIndex, part);
         }
     }
 }

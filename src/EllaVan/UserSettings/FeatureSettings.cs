@@ -183,6 +183,7 @@ namespace EllaVan.UserSettings
         {
             // These are the settings property names as strings, so renaming a setting means
             // updating them here.
+            UserSettingsManager.ResetOneSetting("Feature_Font");
             UserSettingsManager.ResetOneSetting("Feature_Font_Color");
             UserSettingsManager.ResetOneSetting("Feature_2_Row_Size");
             UserSettingsManager.ResetOneSetting("Feature_Gauge_Size");
