@@ -106,7 +106,7 @@ namespace EllaVan
 
             List<byte> msg;
             ProtocolXmlTranslator.RESULT result;
-            while ((result = ProtocolXmlTranslator.ProceessData(device, out msg)) != ProtocolXmlTranslator.RESULT.NOT_COMPLETE)
+            while ((result = ProtocolXmlTranslator.ProcessData(device, out msg)) != ProtocolXmlTranslator.RESULT.NOT_COMPLETE)
             {
                 string error;
                 if (result == ProtocolXmlTranslator.RESULT.FEATURE_XML_SPEC)
@@ -132,8 +132,8 @@ namespace EllaVan
                 }
                 else if (result == ProtocolXmlTranslator.RESULT.VALUE_EVENT)
                 {
-                    dashboard.ProccessMessage(msg, device);
-                    featureLogChartForm.ProccessMessage(msg, device);
+                    dashboard.ProcessMessage(msg, device);
+                    featureLogChartForm.ProcessMessage(msg, device);
                 }
             }
         }

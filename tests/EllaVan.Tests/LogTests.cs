@@ -30,10 +30,10 @@ namespace EllaVan.Tests
                 Assert.True(events.FeatureLogs[0].Enabled);
                 Assert.Equal(1, changed);
 
-                form.ProccessMessage(TestDevice.ValueFrame(ProtocolXmlTranslator.GetMsg(new CommandInt32 { Id = 3, SubId = 1 }, 7)), device);
-                form.ProccessMessage(TestDevice.ValueFrame(ProtocolXmlTranslator.GetMsg(new CommandInt32 { Id = 3, SubId = 1 }, -8)), device);
-                form.ProccessMessage(TestDevice.ValueFrame(ProtocolXmlTranslator.GetMsg(new CommandDouble { Id = 5, SubId = 1 }, 1.5)), device);
-                form.ProccessMessage(TestDevice.ValueFrame(ProtocolXmlTranslator.GetMsg(new CommandInt32 { Id = 3, SubId = 1 }, 9)), new TestDevice("COM8"));
+                form.ProcessMessage(TestDevice.ValueFrame(ProtocolXmlTranslator.GetMsg(new CommandInt32 { Id = 3, SubId = 1 }, 7)), device);
+                form.ProcessMessage(TestDevice.ValueFrame(ProtocolXmlTranslator.GetMsg(new CommandInt32 { Id = 3, SubId = 1 }, -8)), device);
+                form.ProcessMessage(TestDevice.ValueFrame(ProtocolXmlTranslator.GetMsg(new CommandDouble { Id = 5, SubId = 1 }, 1.5)), device);
+                form.ProcessMessage(TestDevice.ValueFrame(ProtocolXmlTranslator.GetMsg(new CommandInt32 { Id = 3, SubId = 1 }, 9)), new TestDevice("COM8"));
                 Assert.Equal(new[] { 7, -8 }, events.FeatureLogs[0].SampleLog.Cast<FeatureSampleInt>().Select(s => s.Value));
                 Assert.Empty(events.FeatureLogs[1].SampleLog); // not checked, so disabled
 

@@ -23,13 +23,13 @@ namespace EllaVan.Tests
             var device = new TestDevice();
             device.Receive(new byte[] { 0x12, 0xBB }.Concat(frame)); // noise before the frame
             List<byte> msg;
-            Assert.Equal(ProtocolXmlTranslator.RESULT.VALUE_EVENT, ProtocolXmlTranslator.ProceessData(device, out msg));
+            Assert.Equal(ProtocolXmlTranslator.RESULT.VALUE_EVENT, ProtocolXmlTranslator.ProcessData(device, out msg));
 
             FeatureSample sample;
             Assert.True(ProtocolXmlTranslator.TryProcessEventMsg(msg, new EventInt32 { Id = 3, SubId = 1 }, out sample));
             Assert.Equal(0x00AABBCC, ((FeatureSampleInt)sample).Value);
             Assert.False(ProtocolXmlTranslator.TryProcessEventMsg(msg, new EventInt32 { Id = 3, SubId = 2 }, out sample));
-            Assert.Equal(ProtocolXmlTranslator.RESULT.NOT_COMPLETE, ProtocolXmlTranslator.ProceessData(device, out msg));
+            Assert.Equal(ProtocolXmlTranslator.RESULT.NOT_COMPLETE, ProtocolXmlTranslator.ProcessData(device, out msg));
         }
 
         [Fact]
@@ -41,8 +41,8 @@ namespace EllaVan.Tests
             device.Receive(frame);
             device.Receive(new byte[] { 0xAA, 0x01, 0xCC, 0x01, 0xBB });
             List<byte> msg;
-            Assert.Equal(ProtocolXmlTranslator.RESULT.ERROR, ProtocolXmlTranslator.ProceessData(device, out msg));
-            Assert.Equal(ProtocolXmlTranslator.RESULT.ERROR, ProtocolXmlTranslator.ProceessData(device, out msg));
+            Assert.Equal(ProtocolXmlTranslator.RESULT.ERROR, ProtocolXmlTranslator.ProcessData(device, out msg));
+            Assert.Equal(ProtocolXmlTranslator.RESULT.ERROR, ProtocolXmlTranslator.ProcessData(device, out msg));
         }
 
         [Fact]
@@ -58,11 +58,11 @@ namespace EllaVan.Tests
             device.Receive(ProtocolXmlTranslator.GetMsg(new CommandText { Id = 0x77, SubId = 0x03 }, "<Info/>"));
             device.Receive(ProtocolXmlTranslator.GetMsg(new Command { Id = 0x77, SubId = 0x04 }));
             List<byte> msg;
-            Assert.Equal(ProtocolXmlTranslator.RESULT.UNKNOWN_MSG, ProtocolXmlTranslator.ProceessData(device, out msg));
-            Assert.Equal(ProtocolXmlTranslator.RESULT.FEATURE_XML_SPEC, ProtocolXmlTranslator.ProceessData(device, out msg));
+            Assert.Equal(ProtocolXmlTranslator.RESULT.UNKNOWN_MSG, ProtocolXmlTranslator.ProcessData(device, out msg));
+            Assert.Equal(ProtocolXmlTranslator.RESULT.FEATURE_XML_SPEC, ProtocolXmlTranslator.ProcessData(device, out msg));
             Assert.Equal("<F/>", System.Text.Encoding.UTF8.GetString(msg.ToArray()));
-            Assert.Equal(ProtocolXmlTranslator.RESULT.TARGET_INFO_XML, ProtocolXmlTranslator.ProceessData(device, out msg));
-            Assert.Equal(ProtocolXmlTranslator.RESULT.FEATURE_LIST_CHANGED, ProtocolXmlTranslator.ProceessData(device, out msg));
+            Assert.Equal(ProtocolXmlTranslator.RESULT.TARGET_INFO_XML, ProtocolXmlTranslator.ProcessData(device, out msg));
+            Assert.Equal(ProtocolXmlTranslator.RESULT.FEATURE_LIST_CHANGED, ProtocolXmlTranslator.ProcessData(device, out msg));
         }
 
         [Fact]
@@ -71,7 +71,7 @@ namespace EllaVan.Tests
             var device = new TestDevice();
             device.Receive(ProtocolXmlTranslator.GetMsg(new CommandDouble { Id = 5, SubId = 2 }, 2.5));
             List<byte> msg;
-            ProtocolXmlTranslator.ProceessData(device, out msg);
+            ProtocolXmlTranslator.ProcessData(device, out msg);
             Assert.Equal(new byte[] { 5, 2, 0x40, 0x04, 0, 0, 0, 0, 0, 0 }, msg.Take(10));
             FeatureSample sample;
             Assert.True(ProtocolXmlTranslator.TryProcessEventMsg(msg, new EventDouble { Id = 5, SubId = 2 }, out sample));

@@ -36,7 +36,7 @@ namespace EllaVan.Tests
             var device = new TestDevice();
             device.Receive(frame);
             List<byte> msg;
-            Xunit.Assert.Equal(DorraVia.ProtocolTranslator.ProtocolXmlTranslator.RESULT.VALUE_EVENT, DorraVia.ProtocolTranslator.ProtocolXmlTranslator.ProceessData(device, out msg));
+            Xunit.Assert.Equal(DorraVia.ProtocolTranslator.ProtocolXmlTranslator.RESULT.VALUE_EVENT, DorraVia.ProtocolTranslator.ProtocolXmlTranslator.ProcessData(device, out msg));
             return msg;
         }
     }

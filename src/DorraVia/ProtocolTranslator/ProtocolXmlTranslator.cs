@@ -47,7 +47,7 @@ namespace DorraVia.ProtocolTranslator
         /// for the next call. RawBuffer and IsStartByteAccepted on the device carry a partial frame
         /// across calls.
         /// </summary>
-        public static RESULT ProceessData(SerialDevice device, out List<byte> msg)
+        public static RESULT ProcessData(SerialDevice device, out List<byte> msg)
         {
             msg = null;
             while (!device.QueueFromDevice.IsEmpty)

@@ -78,12 +78,12 @@ namespace DorraVia.Drasavan.Features
                 this.Add(ctr.GetFeature(), ctr.FeatureContext.SerialDevice);
         }
 
-        public void ProccessMessage(List<byte> msg, EllaVan.SerialConnection.SerialDevice device)
+        public void ProcessMessage(List<byte> msg, EllaVan.SerialConnection.SerialDevice device)
         {
             // Each message goes to both lists; each log then keeps only what matches its own
             // device and feature.
-            this.ucLogEvents.ProccessMessage(msg, device);
-            this.ucLogCommands.ProccessMessage(msg, device);
+            this.ucLogEvents.ProcessMessage(msg, device);
+            this.ucLogCommands.ProcessMessage(msg, device);
         }
 
         public void Remove(EllaVan.SerialConnection.SerialDevice serialDevice)
@@ -110,7 +110,7 @@ namespace DorraVia.Drasavan.Features
                 string xmlString = "";
                 // On failure the out string is shown to the user, which assumes it holds the error
                 // text.
-                if (this.builLogXml(out xmlString))
+                if (this.buildLogXml(out xmlString))
                 {
                     try
                     {
@@ -136,7 +136,7 @@ namespace DorraVia.Drasavan.Features
             }
         }
 
-        private bool builLogXml(out string xml)
+        private bool buildLogXml(out string xml)
         {
             xml = "";
             FeatureLogCollection fbc = this.buildFeatureLogCollection();
@@ -177,7 +177,7 @@ namespace DorraVia.Drasavan.Features
                 string xmlString = "";
                 // Same flow as the XML save, but the text is CSV despite the variable name. On
                 // failure the out string is shown to the user.
-                if (this.builLogsToCsv(out xmlString))
+                if (this.buildLogsToCsv(out xmlString))
                 {
                     try
                     {
@@ -201,7 +201,7 @@ namespace DorraVia.Drasavan.Features
             }
         }
 
-        private bool builLogsToCsv(out string csv)
+        private bool buildLogsToCsv(out string csv)
         {
             csv = "";
             FeatureLogCollection fbc = this.buildFeatureLogCollection();

@@ -50,7 +50,7 @@ namespace DorraVia.Drasavan.Features
             this.NotifyChanged();
         }
 
-        public void ProccessMessage(List<byte> msg, EllaVan.SerialConnection.SerialDevice device)
+        public void ProcessMessage(List<byte> msg, EllaVan.SerialConnection.SerialDevice device)
         {
             foreach (FeatureLog log in this.FeatureLogs)
                 log.AddSample(msg, device);

@@ -189,7 +189,7 @@ namespace DorraVia.Drasavan.Features
         /// Passes an incoming message only to event controls bound to the sending device. Command
         /// controls never see it.
         /// </summary>
-        public void ProccessMessage(List<byte> msg, SerialDevice device)
+        public void ProcessMessage(List<byte> msg, SerialDevice device)
         {
             foreach (object obj in panel1.Controls)
             {
@@ -496,10 +496,10 @@ namespace DorraVia.Drasavan.Features
         {
             try
             {
-                XmlSerializer xmlseralizer = new XmlSerializer(skins.GetType());
+                XmlSerializer xmlSerializer = new XmlSerializer(skins.GetType());
                 using (System.IO.TextWriter tw = new System.IO.StreamWriter(file_path, false, System.Text.Encoding.UTF8))
                 {
-                    xmlseralizer.Serialize(tw, skins);
+                    xmlSerializer.Serialize(tw, skins);
                 }
                 SkinsFilePath = file_path;
             }
@@ -733,7 +733,7 @@ namespace DorraVia.Drasavan.Features
         #endregion
         #endregion
 
-        #region Inialization
+        #region Initialization
 
         /// <summary>
         /// The layout cursor is set after InitializeComponent because it needs panel1's size.
@@ -815,7 +815,7 @@ namespace DorraVia.Drasavan.Features
             this.editSelectedItemsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fontToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fontColorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.bckgroundColorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.backgroundColorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.alignToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.topToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.bottomToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -904,7 +904,7 @@ namespace DorraVia.Drasavan.Features
             this.editSelectedItemsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fontToolStripMenuItem,
             this.fontColorToolStripMenuItem,
-            this.bckgroundColorToolStripMenuItem});
+            this.backgroundColorToolStripMenuItem});
             this.editSelectedItemsToolStripMenuItem.Name = "editSelectedItemsToolStripMenuItem";
             this.editSelectedItemsToolStripMenuItem.Size = new System.Drawing.Size(134, 22);
             this.editSelectedItemsToolStripMenuItem.Text = "Format";
@@ -923,12 +923,12 @@ namespace DorraVia.Drasavan.Features
             this.fontColorToolStripMenuItem.Text = "Font Color";
             this.fontColorToolStripMenuItem.Click += new System.EventHandler(this.fontColorToolStripMenuItem_Click);
             // 
-            // bckgroundColorToolStripMenuItem
+            // backgroundColorToolStripMenuItem
             // 
-            this.bckgroundColorToolStripMenuItem.Name = "bckgroundColorToolStripMenuItem";
-            this.bckgroundColorToolStripMenuItem.Size = new System.Drawing.Size(170, 22);
-            this.bckgroundColorToolStripMenuItem.Text = "Background Color";
-            this.bckgroundColorToolStripMenuItem.Click += new System.EventHandler(this.backgroundColorToolStripMenuItem_Click);
+            this.backgroundColorToolStripMenuItem.Name = "backgroundColorToolStripMenuItem";
+            this.backgroundColorToolStripMenuItem.Size = new System.Drawing.Size(170, 22);
+            this.backgroundColorToolStripMenuItem.Text = "Background Color";
+            this.backgroundColorToolStripMenuItem.Click += new System.EventHandler(this.backgroundColorToolStripMenuItem_Click);
             // 
             // alignToolStripMenuItem
             // 
@@ -1393,7 +1393,7 @@ namespace DorraVia.Drasavan.Features
         private System.Windows.Forms.ToolStripMenuItem editSelectedItemsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem fontToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem fontColorToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem bckgroundColorToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem backgroundColorToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem selectAllToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem skinToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveToolStripMenuItem;
