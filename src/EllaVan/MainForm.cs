@@ -183,13 +183,13 @@ namespace EllaVan
             var server = (SocketServer)sender;
             if (e.eventType == SocketServer.ClientStatusArgs.EventType.NEW_CLIENT)
             {
-                BeginInvoke(new Action(() => addDevice(new SerialDeviceSocket(this, nextFreeIndex(), server, e.clientIndex))));
+                BeginInvoke(new Action(() => addDevice(new SerialDeviceSocket(this, nextFreeIndex(), server, e.clientId))));
             }
             else if (e.eventType == SocketServer.ClientStatusArgs.EventType.CLIENT_LOST)
             {
                 BeginInvoke(new Action(() =>
                 {
-                    var uc = connections.Find(x => x.SerialDevice is SerialDeviceSocket socket && socket.clientIndex == e.clientIndex);
+                    var uc = connections.Find(x => x.SerialDevice is SerialDeviceSocket socket && socket.clientId == e.clientId);
                     if (uc != null)
                     {
                         uc.SerialDevice.Disconnect();

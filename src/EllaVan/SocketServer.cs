@@ -39,13 +39,13 @@ namespace EllaVan
             }
 
             public EventType eventType;
-            public int clientIndex;
+            public int clientId;
             public List<byte> clientData;
 
-            public ClientStatusArgs(EventType eventType, int clientIndex, List<byte> clientData)
+            public ClientStatusArgs(EventType eventType, int clientId, List<byte> clientData)
             {
                 this.eventType = eventType;
-                this.clientIndex = clientIndex;
+                this.clientId = clientId;
                 this.clientData = clientData;
             }
         }
@@ -117,10 +117,10 @@ namespace EllaVan
         }
 
         public event EventHandler<ClientStatusArgs> ClientStatusEvent;
-        private void NotifyClientStatusEvent(ClientStatusArgs.EventType eventType, int clientIndex, List<byte> clientData = null)
+        private void NotifyClientStatusEvent(ClientStatusArgs.EventType eventType, int clientId, List<byte> clientData = null)
         {
             EventHandler<ClientStatusArgs> handler = ClientStatusEvent;
-            if (handler != null) handler(this, new ClientStatusArgs(eventType, clientIndex, clientData));
+            if (handler != null) handler(this, new ClientStatusArgs(eventType, clientId, clientData));
         }
 
         public event EventHandler<DebugStatusArgs> DebugStatusEvent;

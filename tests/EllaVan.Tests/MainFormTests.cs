@@ -143,7 +143,7 @@ namespace EllaVan.Tests
         public void HideAndReloadTarget()
         {
             answerDiscovery();
-            connection.ContextMenuStrip.Items["pauseTargetToolStripMenuItem"].PerformClick();
+            connection.ContextMenuStrip.Items["hideTargetToolStripMenuItem"].PerformClick();
             Assert.Empty(form.dashboard.UcFeatureList);
             Assert.True(connection.SerialDevice.IsHidden);
 

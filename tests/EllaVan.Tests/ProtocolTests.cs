@@ -166,7 +166,7 @@ namespace EllaVan.Tests
             Assert.Equal("(1.2)", info.ProtocolVersion.ToString());
             Assert.Equal("arm", info.Note);
             string xml;
-            Assert.True(TargetInformationXml.FeatureLogToXmlString(info, out xml));
+            Assert.True(TargetInformationXml.TargetInformationToXmlString(info, out xml));
             Assert.Equal('<', xml[0]); // no byte-order mark
 
             Assert.False(TargetInformationXml.tryXmlTranslate("<Info><N>Robot</Info>", out info, out error));

@@ -14,18 +14,18 @@ namespace EllaVan.SerialConnection
     {
         private SocketServer socketServer;
 
-        public int clientIndex { get; private set; }
+        public int clientId { get; private set; }
 
         //------------------------------
-        public string ClientIp { get { return socketServer.GetClientIp(clientIndex); } }
-        public string ClientPort { get { return socketServer.GetClientPort(clientIndex); } }
+        public string ClientIp { get { return socketServer.GetClientIp(clientId); } }
+        public string ClientPort { get { return socketServer.GetClientPort(clientId); } }
         //------------------------------
 
-        public SerialDeviceSocket(Form owner, int index, SocketServer socketServer, int clientIndex)
+        public SerialDeviceSocket(Form owner, int index, SocketServer socketServer, int clientId)
             : base(owner, index)
         {
             this.socketServer = socketServer;
-            this.clientIndex = clientIndex;
+            this.clientId = clientId;
             // Every socket device subscribes to the same server event, so each handler must filter
             // by its own client id.
             this.socketServer.ClientStatusEvent += SocketServer_ClientStatusEvent;
@@ -37,7 +37,7 @@ namespace EllaVan.SerialConnection
         {
             // Only data events for this client are queued; NEW_CLIENT and CLIENT_LOST events are
             // ignored here.
-            if (e.clientIndex == clientIndex && e.eventType == SocketServer.ClientStatusArgs.EventType.NEW_DATA_FROM_CLIENT)
+            if (e.clientId == clientId && e.eventType == SocketServer.ClientStatusArgs.EventType.NEW_DATA_FROM_CLIENT)
             {
                 foreach (byte b in e.clientData)
                 {
@@ -83,7 +83,7 @@ namespace EllaVan.SerialConnection
         {
             byte[] part = new byte[count];
             Array.Copy(arr, start_index, part, 0, count);
-            socketServer.Send(clientIndex, part);
+            socketServer.Send(clientId, part);
         }
     }
 }

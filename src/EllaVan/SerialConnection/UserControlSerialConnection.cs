@@ -76,7 +76,7 @@ namespace EllaVan.SerialConnection
             set
             {
                 serialDevice.IsHidden = value;
-                pauseTargetToolStripMenuItem.Enabled = !serialDevice.IsHidden;
+                hideTargetToolStripMenuItem.Enabled = !serialDevice.IsHidden;
             }
         }        
 
@@ -193,7 +193,7 @@ namespace EllaVan.SerialConnection
         {
             IsHidden = true;
             NotifyHideTargetEvent();
-            pauseTargetToolStripMenuItem.Enabled = false;
+            hideTargetToolStripMenuItem.Enabled = false;
         }
         private void propertiesToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -235,7 +235,7 @@ namespace EllaVan.SerialConnection
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.propertiesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.disconnectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.pauseTargetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.hideTargetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reloadTargetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pictureBoxType = new System.Windows.Forms.PictureBox();
             this.tableLayoutPanel1.SuspendLayout();
@@ -276,7 +276,7 @@ namespace EllaVan.SerialConnection
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.propertiesToolStripMenuItem,
             this.disconnectToolStripMenuItem,
-            this.pauseTargetToolStripMenuItem,
+            this.hideTargetToolStripMenuItem,
             this.reloadTargetToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(147, 92);
@@ -297,13 +297,13 @@ namespace EllaVan.SerialConnection
             this.disconnectToolStripMenuItem.Text = "Disconnect";
             this.disconnectToolStripMenuItem.Click += new System.EventHandler(this.disconnectToolStripMenuItem_Click);
             // 
-            // pauseTargetToolStripMenuItem
+            // hideTargetToolStripMenuItem
             // 
-            this.pauseTargetToolStripMenuItem.Image = global::EllaVan.Properties.Resources.imgGeneralPause;
-            this.pauseTargetToolStripMenuItem.Name = "pauseTargetToolStripMenuItem";
-            this.pauseTargetToolStripMenuItem.Size = new System.Drawing.Size(146, 22);
-            this.pauseTargetToolStripMenuItem.Text = "Hide Target";
-            this.pauseTargetToolStripMenuItem.Click += new System.EventHandler(this.hideTargetToolStripMenuItem_Click);
+            this.hideTargetToolStripMenuItem.Image = global::EllaVan.Properties.Resources.imgGeneralPause;
+            this.hideTargetToolStripMenuItem.Name = "hideTargetToolStripMenuItem";
+            this.hideTargetToolStripMenuItem.Size = new System.Drawing.Size(146, 22);
+            this.hideTargetToolStripMenuItem.Text = "Hide Target";
+            this.hideTargetToolStripMenuItem.Click += new System.EventHandler(this.hideTargetToolStripMenuItem_Click);
             // 
             // reloadTargetToolStripMenuItem
             // 
@@ -349,7 +349,7 @@ namespace EllaVan.SerialConnection
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem disconnectToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem pauseTargetToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem hideTargetToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem propertiesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem reloadTargetToolStripMenuItem;
 

@@ -174,16 +174,15 @@ namespace DorraVia.Drasavan.Features
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                string xmlString = "";
-                // Same flow as the XML save, but the text is CSV despite the variable name. On
-                // failure the out string is shown to the user.
-                if (this.buildLogsToCsv(out xmlString))
+                string csvString = "";
+                // Same flow as the XML save. On failure the out string is shown to the user.
+                if (this.buildLogsToCsv(out csvString))
                 {
                     try
                     {
                         using (StreamWriter outputFile = new StreamWriter(@saveFileDialog1.FileName))
                         {
-                            outputFile.Write(xmlString);
+                            outputFile.Write(csvString);
                         }
                     }
                     catch (Exception ex)
@@ -196,7 +195,7 @@ namespace DorraVia.Drasavan.Features
                 }
                 else
                 {
-                    MessageBox.Show(xmlString);
+                    MessageBox.Show(csvString);
                 }
             }
         }

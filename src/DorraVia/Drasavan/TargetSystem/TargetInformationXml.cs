@@ -57,7 +57,7 @@ namespace DorraVia.Drasavan.TargetSystem
         /// <summary>
         /// On failure returns false and xml holds the error text instead of XML.
         /// </summary>
-        public static bool FeatureLogToXmlString(TargetInformation info, out string xml)
+        public static bool TargetInformationToXmlString(TargetInformation info, out string xml)
         {
             xml = "";
             try
