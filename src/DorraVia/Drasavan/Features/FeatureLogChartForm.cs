@@ -139,9 +139,9 @@ namespace DorraVia.Drasavan.Features
         private bool buildLogXml(out string xml)
         {
             xml = "";
-            FeatureLogCollection fbc = this.buildFeatureLogCollection();
+            FeatureLogCollection logCollection = this.buildFeatureLogCollection();
 
-            return FeatureLogFileManager.FeatureLogToXmlString(fbc, out xml);
+            return FeatureLogFileManager.FeatureLogToXmlString(logCollection, out xml);
         }
 
         /// <summary>
@@ -151,18 +151,18 @@ namespace DorraVia.Drasavan.Features
         private FeatureLogCollection buildFeatureLogCollection()
         {
             // Collect the enabled logs
-            FeatureLogCollection fbc = new FeatureLogCollection();
+            FeatureLogCollection logCollection = new FeatureLogCollection();
             foreach (FeatureLog log  in this.ucLogEvents.FeatureLogs)
             {
                 if (log.Enabled == true)
-                    fbc.FeatureLogs.Add(log);
+                    logCollection.FeatureLogs.Add(log);
             }
             foreach (FeatureLog log in this.ucLogCommands.FeatureLogs)
             {
                 if (log.Enabled == true)
-                    fbc.FeatureLogs.Add(log);
+                    logCollection.FeatureLogs.Add(log);
             }
-            return fbc;
+            return logCollection;
         }
 
         private void saveLogAsCsvToolStripMenuItem_Click(object sender, EventArgs e)
@@ -203,9 +203,9 @@ namespace DorraVia.Drasavan.Features
         private bool buildLogsToCsv(out string csv)
         {
             csv = "";
-            FeatureLogCollection fbc = this.buildFeatureLogCollection();
+            FeatureLogCollection logCollection = this.buildFeatureLogCollection();
 
-            return FeatureLogFileManager.FeatureLogToCsvString(fbc, out csv);
+            return FeatureLogFileManager.FeatureLogToCsvString(logCollection, out csv);
         }
         
         /// <summary>

@@ -507,13 +507,13 @@ namespace DorraVia.Drasavan.Features
 
         private void ToolStripMenuItem_BackColor_Click(object sender, EventArgs e)
         {
-            ColorDialog cd2 = new ColorDialog();
-            if (cd2.ShowDialog() == DialogResult.OK)
+            ColorDialog cd = new ColorDialog();
+            if (cd.ShowDialog() == DialogResult.OK)
             {
-                BackColor = cd2.Color;
+                BackColor = cd.Color;
                 notifyOnSkinChanged();
             }
-            cd2.Dispose();
+            cd.Dispose();
         }
 
 

@@ -42,7 +42,7 @@ namespace DorraVia.Drasavan.Features
                 if (RangeAvailable || value != ValuePresentationType.GAUGE)
                 {
                     featureLayout = value;
-                    setupAccType();
+                    setupFeatureLayout();
                 }
             }
         }
@@ -77,7 +77,7 @@ namespace DorraVia.Drasavan.Features
                 else if (FeatureLayout == ValuePresentationType.GAUGE)
                 {
                     // The gauge receives the raw reading; its own range was set up in
-                    // setupAccType.
+                    // setupFeatureLayout.
                     userControlGauge1.FeatureValue = this.value;
                 }
             }
@@ -193,7 +193,7 @@ namespace DorraVia.Drasavan.Features
             this.FeatureContext = featureContext;
             this.feature = feature;
             // Must run before InitializeComponent and before any layout is set up, because
-            // setupAccType passes ValueFormat to the gauge.
+            // setupFeatureLayout passes ValueFormat to the gauge.
             this.ValueFormat = feature.ValueFormat; // default value format
             InitializeComponent();
             if (RangeAvailable)
@@ -208,7 +208,7 @@ namespace DorraVia.Drasavan.Features
                 FeatureLayout = ValuePresentationType.HORIZONTAL_VALUE_BAR;
             }
             this.contextMenuStrip_EditMode.Items.Add(typeToolStripMenuItem);
-            setupAccType();
+            setupFeatureLayout();
             
 
             if (FeatureLayout == ValuePresentationType.GAUGE)
@@ -224,7 +224,7 @@ namespace DorraVia.Drasavan.Features
             UpdateToolTip();
         }
 
-        private void setupAccType()
+        private void setupFeatureLayout()
         {
             // GUI items
             gaugeToolStripMenuItem.Checked = featureLayout == ValuePresentationType.GAUGE;

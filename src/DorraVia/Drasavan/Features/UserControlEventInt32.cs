@@ -78,11 +78,11 @@ namespace DorraVia.Drasavan.Features
             set
             {
                 // As in the decimal widget, a request for GAUGE without a range is ignored,
-                // because setupAccType needs both range ends for the gauge.
+                // because setupFeatureLayout needs both range ends for the gauge.
                 if (RangeAvailable || value != ValuePresentationType.GAUGE)
                 {
                     featureLayout = value;
-                    setupAccType();
+                    setupFeatureLayout();
                 }
             }
         }
@@ -118,7 +118,7 @@ namespace DorraVia.Drasavan.Features
             get { return feature.RangeMin.HasValue && feature.RangeMax.HasValue; }
         }
 
-        private void setupAccType()
+        private void setupFeatureLayout()
         {
             // GUI items
             gaugeToolStripMenuItem.Checked = featureLayout == ValuePresentationType.GAUGE;
@@ -199,9 +199,9 @@ namespace DorraVia.Drasavan.Features
                 FeatureLayout = ValuePresentationType.HORIZONTAL_VALUE_BAR;
             }
             this.contextMenuStrip_EditMode.Items.Add(typeToolStripMenuItem);
-            // FeatureLayout already ran setupAccType; this repeats it after the menu entry is
-            // added to the edit-mode menu.
-            setupAccType();
+            // FeatureLayout already ran setupFeatureLayout; this repeats it after the menu entry
+            // is added to the edit-mode menu.
+            setupFeatureLayout();
 
             if (FeatureLayout == ValuePresentationType.GAUGE)
             {
