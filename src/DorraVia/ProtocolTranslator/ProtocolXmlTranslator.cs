@@ -94,22 +94,22 @@ namespace DorraVia.ProtocolTranslator
                     // Needs at least two bytes; a frame that passes the CRC check always has at
                     // least two. Control messages begin 0x77 and the next byte picks the kind; the
                     // range 2..Count-4 strips the two header bytes and the two CRC bytes.
-                    if (unescapedBuffer[0 + 0] == 0x77 && unescapedBuffer[0 + 1] == 0x02)
+                    if (unescapedBuffer[0] == 0x77 && unescapedBuffer[1] == 0x02)
                     {
                         msg = unescapedBuffer.GetRange(2, unescapedBuffer.Count - 4);
                         return RESULT.FEATURE_XML_SPEC;
                     }
-                    else if (unescapedBuffer[0 + 0] == 0x77 && unescapedBuffer[0 + 1] == 0x03)
+                    else if (unescapedBuffer[0] == 0x77 && unescapedBuffer[1] == 0x03)
                     {
                         msg = unescapedBuffer.GetRange(2, unescapedBuffer.Count - 4);
                         return RESULT.TARGET_INFO_XML;
                     }
-                    else if (unescapedBuffer[0 + 0] == 0x77 && unescapedBuffer[0 + 1] == 0x04)
+                    else if (unescapedBuffer[0] == 0x77 && unescapedBuffer[1] == 0x04)
                     {
                         msg = unescapedBuffer.GetRange(2, unescapedBuffer.Count - 4);
                         return RESULT.FEATURE_LIST_CHANGED;
                     }
-                    else if (unescapedBuffer[0 + 0] <= 0x70)
+                    else if (unescapedBuffer[0] <= 0x70)
                     {
                         msg = unescapedBuffer;
                         return RESULT.VALUE_EVENT;
@@ -126,7 +126,7 @@ namespace DorraVia.ProtocolTranslator
         private static bool crcOk(List<byte> buffer)
         {
             //CRC
-            if (buffer != null && buffer.Count >= (2))
+            if (buffer != null && buffer.Count >= 2)
             {
                 byte[] crc = Crc16Ccitt.ComputeCCITT((buffer.GetRange(0,buffer.Count-2)).ToArray());
                 // crc[1] is placed before crc[0] on the wire, so crc[0] is matched against the
@@ -251,15 +251,13 @@ namespace DorraVia.ProtocolTranslator
         public static List<byte> GetMsg(Command cmd)
         {
             List<byte> buffer = new List<byte>();
-            List<byte> framedMsg = new List<byte>();
-            // Id and SubId are cut to one byte each; any higher bits are lost.
-            buffer.Add((byte)cmd.Id);
-            buffer.Add((byte)cmd.SubId);
+            buffer.Add(cmd.Id);
+            buffer.Add(cmd.SubId);
             byte[] crc = Crc16Ccitt.ComputeCCITT(buffer.ToArray());
             buffer.Add(crc[1]);
             buffer.Add(crc[0]);
             //escape if necessary
-            framedMsg = escape(buffer);
+            List<byte> framedMsg = escape(buffer);
             //Add message delimiters
             framedMsg.Insert(0, MSG_START);
             framedMsg.Add(MSG_END);
@@ -269,9 +267,8 @@ namespace DorraVia.ProtocolTranslator
         public static List<byte> GetMsg(CommandText cmd, string text)
         {
             List<byte> buffer = new List<byte>();
-            List<byte> framedMsg = new List<byte>();
-            buffer.Add((byte)cmd.Id);
-            buffer.Add((byte)cmd.SubId);
+            buffer.Add(cmd.Id);
+            buffer.Add(cmd.SubId);
             // The text is sent as UTF-8 with no length prefix; the CRC marks where it ends.
             foreach (byte c in Encoding.UTF8.GetBytes(text))
             {
@@ -281,7 +278,7 @@ namespace DorraVia.ProtocolTranslator
             buffer.Add(crc[1]);
             buffer.Add(crc[0]);
             //escape if necessary
-            framedMsg = escape(buffer);
+            List<byte> framedMsg = escape(buffer);
             //Add message delimiters
             framedMsg.Insert(0, MSG_START);
             framedMsg.Add(MSG_END);
@@ -291,10 +288,9 @@ namespace DorraVia.ProtocolTranslator
         public static List<byte> GetMsg(CommandInt32 cmd, Int32 value)
         {
             List<byte> buffer = new List<byte>();
-            List<byte> framedMsg = new List<byte>();
             byte[] bytes = BitConverter.GetBytes(value);
-            buffer.Add((byte)cmd.Id);
-            buffer.Add((byte)cmd.SubId);
+            buffer.Add(cmd.Id);
+            buffer.Add(cmd.SubId);
             // Values go on the wire big-endian; e.g. 258 is sent as 00 00 01 02.
             if (BitConverter.IsLittleEndian)
             {
@@ -308,7 +304,7 @@ namespace DorraVia.ProtocolTranslator
             buffer.Add(crc[1]);
             buffer.Add(crc[0]);
             //escape if necessary
-            framedMsg = escape(buffer);
+            List<byte> framedMsg = escape(buffer);
             //Add message delimiters
             framedMsg.Insert(0, MSG_START);
             framedMsg.Add(MSG_END);
@@ -318,10 +314,9 @@ namespace DorraVia.ProtocolTranslator
         public static List<byte> GetMsg(CommandEnum cmd, Int32 value)
         {
             List<byte> buffer = new List<byte>();
-            List<byte> framedMsg = new List<byte>();
             byte[] bytes = BitConverter.GetBytes(value);
-            buffer.Add((byte)cmd.Id);
-            buffer.Add((byte)cmd.SubId);
+            buffer.Add(cmd.Id);
+            buffer.Add(cmd.SubId);
             if (BitConverter.IsLittleEndian)
             {
                 buffer.AddRange(bytes.Reverse<byte>().ToArray());
@@ -334,7 +329,7 @@ namespace DorraVia.ProtocolTranslator
             buffer.Add(crc[1]);
             buffer.Add(crc[0]);
             //escape if necessary
-            framedMsg = escape(buffer);
+            List<byte> framedMsg = escape(buffer);
             //Add message delimiters
             framedMsg.Insert(0, MSG_START);
             framedMsg.Add(MSG_END);
@@ -344,10 +339,9 @@ namespace DorraVia.ProtocolTranslator
         public static List<byte> GetMsg(CommandDouble cmd, Double value)
         {
             List<byte> buffer = new List<byte>();
-            List<byte> framedMsg = new List<byte>();
             byte[] bytes = BitConverter.GetBytes(value);
-            buffer.Add((byte)cmd.Id);
-            buffer.Add((byte)cmd.SubId);
+            buffer.Add(cmd.Id);
+            buffer.Add(cmd.SubId);
 
             if (BitConverter.IsLittleEndian)
             {
@@ -362,7 +356,7 @@ namespace DorraVia.ProtocolTranslator
             buffer.Add(crc[1]);
             buffer.Add(crc[0]);
             //escape if necessary
-            framedMsg = escape(buffer);
+            List<byte> framedMsg = escape(buffer);
             //Add message delimiters
             framedMsg.Insert(0, MSG_START);
             framedMsg.Add(MSG_END);
@@ -372,24 +366,23 @@ namespace DorraVia.ProtocolTranslator
         public static List<byte> GetMsg(CommandBool cmd, bool value)
         {
             List<byte> buffer = new List<byte>();
-            List<byte> framedMsg = new List<byte>();
-            buffer.Add((byte)cmd.Id);
-            buffer.Add((byte)cmd.SubId);
+            buffer.Add(cmd.Id);
+            buffer.Add(cmd.SubId);
             if (value)
             {
                 // true is sent as 1 and false as 0; the receive side reads any non-zero byte as
                 // true.
-                buffer.Add((byte)1);
+                buffer.Add(1);
             }
             else
             {
-                buffer.Add((byte)0);
+                buffer.Add(0);
             }
             byte[] crc = Crc16Ccitt.ComputeCCITT(buffer.ToArray());
             buffer.Add(crc[1]);
             buffer.Add(crc[0]);
             //escape if necessary
-            framedMsg = escape(buffer);
+            List<byte> framedMsg = escape(buffer);
             //Add message delimiters
             framedMsg.Insert(0, MSG_START);
             framedMsg.Add(MSG_END);
