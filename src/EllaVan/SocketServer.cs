@@ -345,7 +345,7 @@ namespace EllaVan
 
 
                 //To start receiving data from client
-                handler.BeginReceive(cs.buffer, 0, ClientState.BufferSize, 0, new AsyncCallback(ReadCallback), cs);
+                handler.BeginReceive(cs.buffer, 0, ClientState.BufferSize, SocketFlags.None, new AsyncCallback(ReadCallback), cs);
             }
             catch (Exception e)
             {
@@ -390,7 +390,7 @@ namespace EllaVan
                     }
 
                     //Continue receiving next bytes
-                    handler.BeginReceive(cs.buffer, 0, ClientState.BufferSize, 0, new AsyncCallback(ReadCallback), cs);                    
+                    handler.BeginReceive(cs.buffer, 0, ClientState.BufferSize, SocketFlags.None, new AsyncCallback(ReadCallback), cs);                    
                 }
                 else
                 {                    
@@ -410,7 +410,7 @@ namespace EllaVan
                             cs.timeoutTimer.Change(5000, Timeout.Infinite);
                         }
                                           
-                        handler.BeginReceive(cs.buffer, 0, ClientState.BufferSize, 0, new AsyncCallback(ReadCallback), cs);
+                        handler.BeginReceive(cs.buffer, 0, ClientState.BufferSize, SocketFlags.None, new AsyncCallback(ReadCallback), cs);
                     }
                 }
             }
@@ -475,7 +475,7 @@ namespace EllaVan
 
         private void Send(Socket handler, byte[] byteData)
         {
-            handler.BeginSend(byteData, 0, byteData.Length, 0, new AsyncCallback(SendCallback), handler);
+            handler.BeginSend(byteData, 0, byteData.Length, SocketFlags.None, new AsyncCallback(SendCallback), handler);
         }
 
         private void SendCallback(IAsyncResult ar)

@@ -238,12 +238,12 @@ namespace DorraVia.ProtocolTranslator
         public static List<byte> GetDiscoveryMsg()
         {
             List<byte> bytes = new List<byte>();
-            bytes.Add(0xAA);
+            bytes.Add(MSG_START);
             bytes.Add(0x77);
             bytes.Add(0x01);
             bytes.Add(0x9C);
             bytes.Add(0xE0);
-            bytes.Add(0xBB);
+            bytes.Add(MSG_END);
             return bytes;
         }
 
