@@ -24,9 +24,7 @@ namespace DorraVia.ProtocolTranslator
         /// </summary>
         public override string ToString()
         {
-            string txt = "";
-            txt = txt + "(" + Major + "." + Minor + ")";
-            return txt;
+            return "(" + Major + "." + Minor + ")";
         }
     }
 }

@@ -40,9 +40,7 @@ namespace DorraVia.Drasavan.Features
                     if (string.IsNullOrEmpty(RangeMinString) == false)
                     {
                         int valueMin;
-                        bool minOk = int.TryParse(RangeMinString, out valueMin);
-
-                        if (minOk == true)
+                        if (int.TryParse(RangeMinString, out valueMin))
                             rangeMinInternal = valueMin;
                     }
 
@@ -76,9 +74,7 @@ namespace DorraVia.Drasavan.Features
                     if (string.IsNullOrEmpty(RangeMaxString) == false)
                     {
                         int valueMax;
-                        bool maxOk = int.TryParse(RangeMaxString, out valueMax);
-
-                        if (maxOk == true)
+                        if (int.TryParse(RangeMaxString, out valueMax))
                             rangeMaxInternal = valueMax;
                     }
                     rangeMaxSet = true;

@@ -83,9 +83,7 @@ namespace DorraVia.Drasavan.Features
                         // a copy is changed, so RangeMinString keeps the text as it was written.
                         string rangeMinText = RangeMinString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
                         Double valueMin;
-                        bool minOk = Double.TryParse(rangeMinText, out valueMin);
-
-                        if (minOk == true)
+                        if (Double.TryParse(rangeMinText, out valueMin))
                             rangeMinInternal = valueMin;
                     }
 
@@ -122,9 +120,7 @@ namespace DorraVia.Drasavan.Features
                         // RangeMaxString keeps its text.
                         string rangeMaxText = RangeMaxString.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
                         Double valueMax;
-                        bool maxOk = Double.TryParse(rangeMaxText, out valueMax);
-
-                        if (maxOk == true)
+                        if (Double.TryParse(rangeMaxText, out valueMax))
                             rangeMaxInternal = valueMax;
                     }
 
@@ -188,9 +184,7 @@ namespace DorraVia.Drasavan.Features
                     if (string.IsNullOrEmpty(RangeMinString) == false)
                     {
                         int valueMin;
-                        bool minOk = int.TryParse(RangeMinString, out valueMin);
-
-                        if (minOk == true)
+                        if (int.TryParse(RangeMinString, out valueMin))
                             rangeMinInternal = valueMin;
                     }
 
@@ -223,9 +217,7 @@ namespace DorraVia.Drasavan.Features
                     if (string.IsNullOrEmpty(RangeMaxString) == false)
                     {
                         int valueMax;
-                        bool maxOk = int.TryParse(RangeMaxString, out valueMax);
-
-                        if (maxOk == true)
+                        if (int.TryParse(RangeMaxString, out valueMax))
                             rangeMaxInternal = valueMax;
                     }
 

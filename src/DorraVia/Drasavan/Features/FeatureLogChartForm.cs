@@ -116,7 +116,7 @@ namespace DorraVia.Drasavan.Features
                     {
                         // StreamWriter overwrites an existing file. Open or write errors are
                         // reported in a message box instead of being thrown.
-                        using (StreamWriter outputFile = new StreamWriter(@saveFileDialog1.FileName))
+                        using (StreamWriter outputFile = new StreamWriter(saveFileDialog1.FileName))
                         {
                             outputFile.Write(xmlString);
                         }
@@ -180,7 +180,7 @@ namespace DorraVia.Drasavan.Features
                 {
                     try
                     {
-                        using (StreamWriter outputFile = new StreamWriter(@saveFileDialog1.FileName))
+                        using (StreamWriter outputFile = new StreamWriter(saveFileDialog1.FileName))
                         {
                             outputFile.Write(csvString);
                         }

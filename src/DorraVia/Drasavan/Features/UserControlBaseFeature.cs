@@ -50,7 +50,7 @@ namespace DorraVia.Drasavan.Features
 
         public UserControlBaseFeature()
         {
-            Font = new Font("Microsoft Sans Serif", (float)9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             InitializeComponent();
             // The setter always runs its tail, even with no change. It swaps in the run-mode menu
             // over the edit menu that InitializeComponent assigned. Subclass children don't exist
@@ -552,7 +552,7 @@ namespace DorraVia.Drasavan.Features
         public virtual SkinSettings GetSkinSettings()
         {
             SkinSettings set = new SkinSettings();
-            set = LoadBaseSkinSettings(set);
+            LoadBaseSkinSettings(set);
 
             return set;
         }

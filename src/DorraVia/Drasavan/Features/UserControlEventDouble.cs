@@ -140,8 +140,7 @@ namespace DorraVia.Drasavan.Features
             FeatureSample fs;
             if (ProtocolXmlTranslator.TryProcessEventMsg(msg, feature, out fs))
             {
-                FeatureSampleDouble fsp = (FeatureSampleDouble)fs;
-                Value = fsp.Value;
+                Value = ((FeatureSampleDouble)fs).Value;
             }
         }
 
@@ -165,9 +164,8 @@ namespace DorraVia.Drasavan.Features
         public override SkinSettings GetSkinSettings()
         {
             SkinSettingsEventDouble g = new SkinSettingsEventDouble();
-            // The base fills in the shared look settings on the object passed in, and the result
-            // is cast back to add the layout.
-            g = (SkinSettingsEventDouble)LoadBaseSkinSettings(g);
+            // The base fills in the shared look settings on the object passed in.
+            LoadBaseSkinSettings(g);
 
             g.LayoutType = FeatureLayout;
             return g;

@@ -223,8 +223,7 @@ namespace DorraVia.Drasavan.Features
             FeatureSample fs;
             if (ProtocolXmlTranslator.TryProcessEventMsg(msg, feature, out fs))
             {
-                FeatureSampleInt fsp = (FeatureSampleInt)fs;
-                Value = fsp.Value;
+                Value = ((FeatureSampleInt)fs).Value;
             }
         }
 
@@ -253,7 +252,7 @@ namespace DorraVia.Drasavan.Features
         public override SkinSettings GetSkinSettings()
         {
             SkinSettingsEventInt g = new SkinSettingsEventInt();
-            g = (SkinSettingsEventInt)LoadBaseSkinSettings(g);
+            LoadBaseSkinSettings(g);
 
             g.LayoutType = FeatureLayout;
             return g;

@@ -67,7 +67,7 @@ namespace DorraVia.Drasavan.Features
         public string SkinsFilePath { get { return skinsFilePath; } set { skinsFilePath = value; SkinHasChanged = false; } }
 
         private bool skinHasChanged = false;
-        private bool SkinHasChanged { get { return skinHasChanged; } set { skinHasChanged = value; ; } }
+        private bool SkinHasChanged { get { return skinHasChanged; } set { skinHasChanged = value; } }
 
         #endregion
 
@@ -148,16 +148,16 @@ namespace DorraVia.Drasavan.Features
             UserControlBaseFeature uc = null;
             foreach (object obj in panel1.Controls) { if (obj is UserControlBaseFeature) { UserControlBaseFeature x = (UserControlBaseFeature)obj; if (x.GetFeature().IdMatch(feature.Id, feature.SubId) && FeatureContext.SerialDevice.IdMatch(x.FeatureContext.SerialDevice)) return; } }
 
-            if (feature.GetType() == typeof(Command)) { UserControlCommand ucc = new UserControlCommand(FeatureContext, (Command)feature); uc = ucc; }
-            else if (feature.GetType() == typeof(CommandBool)) { UserControlCommandBool uccb = new UserControlCommandBool(FeatureContext, (CommandBool)feature); uc = uccb; }
-            else if (feature.GetType() == typeof(CommandEnum)) { UserControlCommandEnum ucce = UserControlCommandEnumFactory.Get(FeatureContext, (CommandEnum)feature); uc = ucce; }
-            else if (feature.GetType() == typeof(CommandInt32)) { UserControlCommandInt32 ucci = UserControlCommandInt32Factory.Get(FeatureContext, (CommandInt32)feature); uc = ucci; }
-            else if (feature.GetType() == typeof(CommandDouble)) { UserControlCommandDouble uccd = new UserControlCommandDouble(FeatureContext, (CommandDouble)feature); uc = uccd; }
-            else if (feature.GetType() == typeof(CommandText)) { UserControlCommandText uccx = new UserControlCommandText(FeatureContext, (CommandText)feature); uc = uccx; }
-            else if (feature.GetType() == typeof(EventBool)) { UserControlEventBool ucev = new UserControlEventBool(FeatureContext, (EventBool)feature); uc = ucev; }
-            else if (feature.GetType() == typeof(EventInt32)) { UserControlEventInt32 ucei = new UserControlEventInt32(FeatureContext, (EventInt32)feature); uc = ucei; }
-            else if (feature.GetType() == typeof(EventDouble)) { UserControlEventDouble ucev = new UserControlEventDouble(FeatureContext, (EventDouble)feature); uc = ucev; }
-            else if (feature.GetType() == typeof(EventText)) { UserControlEventText ucev = new UserControlEventText(FeatureContext, (EventText)feature); uc = ucev; }
+            if (feature.GetType() == typeof(Command)) { uc = new UserControlCommand(FeatureContext, (Command)feature); }
+            else if (feature.GetType() == typeof(CommandBool)) { uc = new UserControlCommandBool(FeatureContext, (CommandBool)feature); }
+            else if (feature.GetType() == typeof(CommandEnum)) { uc = UserControlCommandEnumFactory.Get(FeatureContext, (CommandEnum)feature); }
+            else if (feature.GetType() == typeof(CommandInt32)) { uc = UserControlCommandInt32Factory.Get(FeatureContext, (CommandInt32)feature); }
+            else if (feature.GetType() == typeof(CommandDouble)) { uc = new UserControlCommandDouble(FeatureContext, (CommandDouble)feature); }
+            else if (feature.GetType() == typeof(CommandText)) { uc = new UserControlCommandText(FeatureContext, (CommandText)feature); }
+            else if (feature.GetType() == typeof(EventBool)) { uc = new UserControlEventBool(FeatureContext, (EventBool)feature); }
+            else if (feature.GetType() == typeof(EventInt32)) { uc = new UserControlEventInt32(FeatureContext, (EventInt32)feature); }
+            else if (feature.GetType() == typeof(EventDouble)) { uc = new UserControlEventDouble(FeatureContext, (EventDouble)feature); }
+            else if (feature.GetType() == typeof(EventText)) { uc = new UserControlEventText(FeatureContext, (EventText)feature); }
 
             if (uc != null)
             {
