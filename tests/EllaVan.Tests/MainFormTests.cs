@@ -13,7 +13,7 @@ using Xunit;
 namespace EllaVan.Tests
 {
     /// <summary>
-    /// The socket server job end to end on this machine: the main window's server, a TcpClient as
+    /// The socket server end to end on this machine: the main window's server, a TcpClient as
     /// the device.
     /// </summary>
     public class MainFormTests : IDisposable
