@@ -123,7 +123,7 @@ namespace DorraVia.Drasavan.Features
                 // control has been placed.
                 for (group = 0; group < 255 && list.Count > 0; group++)
                 {
-                    List<UserControlBaseFeature> group_list = list.FindAll(x => x.GetFeature().Group == group).ToList();
+                    List<UserControlBaseFeature> group_list = list.FindAll(x => x.GetFeature().Group == group);
 
                     foreach (UserControlBaseFeature uc in group_list)
                     {
@@ -311,7 +311,7 @@ namespace DorraVia.Drasavan.Features
         /// </summary>
         public void Remove(SerialDevice serial_device)
         {
-            for (int i = panel1.Controls.Count - 1; !(i < 0); i--)
+            for (int i = panel1.Controls.Count - 1; i >= 0; i--)
             {
                 UserControlBaseFeature uc = (UserControlBaseFeature)panel1.Controls[i];
                 if (uc.FeatureContext.SerialDevice.IdMatch(serial_device)) { panel1.Controls.Remove(uc); uc.Dispose(); }
@@ -422,7 +422,7 @@ namespace DorraVia.Drasavan.Features
         {
             try
             {
-                if (SkinsFilePath == null | saveAs || !System.IO.File.Exists(SkinsFilePath))
+                if (SkinsFilePath == null || saveAs || !System.IO.File.Exists(SkinsFilePath))
                 {
                     skinsSaveFileDialog = new System.Windows.Forms.SaveFileDialog() { Filter = "Skins Files|*.skin" };
                     if (skinsSaveFileDialog.ShowDialog() == DialogResult.OK)
