@@ -38,8 +38,7 @@ namespace EllaVan.Features.UserControls
             string err;
             if (XmlProcessor.TryFeatureToXml(new FeatureRootElement { Feature = feature }, out xml, out err))
             {
-                // The UTF-8 writer puts a byte order mark in front; it is not shown.
-                textBoxXml.Text = xml.TrimStart('\uFEFF');
+                textBoxXml.Text = xml;
             }
             else
             {
